@@ -1,0 +1,90 @@
+using SoyaJson;
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+/// <summary>
+/// Premium draw. The request carries the player's mineral and gas. The reply gives updated
+/// resources and up to three slots, each with a grade and number.
+/// </summary>
+public class ADVANCEDDRAWING : BASE
+{
+    public long mineral = 0;
+    public long gas = 0;
+    public int no1 = 0;
+    public String grade1 = string.Empty;
+    public int no2 = 0;
+    public String grade2 = string.Empty;
+    public int no3 = 0;
+    public String grade3 = string.Empty;
+
+    public override JsonData makeBody()
+    {
+        StringBuilder sb = new StringBuilder();
+        JsonWriter writer = new JsonWriter(sb);
+        writer.WriteObjectStart();
+        writer.WritePropertyName("mineral");
+        writer.Write(mineral);
+        writer.WritePropertyName("gas");
+        writer.Write(gas);
+        writer.WriteObjectEnd();
+        return JsonMapper.ToObject(sb.ToString());
+    }
+
+    public override void parseBody(JsonData body)
+    {
+        if (Result(body))
+        {
+            if (body.Keys.Contains("mineral"))
+            {
+                // Read with GetInt and widened to long, so a value outside the int range is not
+                // read into the long field.
+                mineral = System.Convert.ToInt64(body["mineral"].GetInt());
+            }
+            if (body.Keys.Contains("gas"))
+            {
+                gas = System.Convert.ToInt64(body["gas"].GetInt());
+            }
+            // A slot the reply omits keeps its previous value; the defaults are 0 and empty.
+            // Callers cannot tell an omitted slot from a real one.
+            if (body.Keys.Contains("slot1"))
+            {
+                ICollection<string> keys1 = body["slot1"].Keys;
+                if (keys1.Contains("grade"))
+                {
+                    grade1 = body["slot1"]["grade"].GetString();
+                }
+                if (keys1.Contains("no"))
+                {
+                    // The value is cast to short before being stored in an int, so a number above
+                    // 32767 wraps around to a negative value.
+                    no1 = (short)body["slot1"]["no"].GetInt();
+                }
+            }
+            if (body.Keys.Contains("slot2"))
+            {
+                ICollection<string> keys2 = body["slot2"].Keys;
+                if (keys2.Contains("grade"))
+                {
+                    grade2 = body["slot2"]["grade"].GetString();
+                }
+                if (keys2.Contains("no"))
+                {
+                    no2 = (short)body["slot2"]["no"].GetInt();
+                }
+            }
+            if (body.Keys.Contains("slot3"))
+            {
+                ICollection<string> keys3 = body["slot3"].Keys;
+                if (keys3.Contains("grade"))
+                {
+                    grade3 = body["slot3"]["grade"].GetString();
+                }
+                if (keys3.Contains("no"))
+                {
+                    no3 = (short)body["slot3"]["no"].GetInt();
+                }
+            }
+        }
+    }
+}

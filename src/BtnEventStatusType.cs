@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Tabs of the event screen.
+/// </summary>
+public enum BtnEventStatusType{
+	Attend,
+	Event,
+	Coupon
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Mission tabs: daily missions or achievements.
+/// </summary>
+public enum BtnMissionType{
+	Daily,
+	Achive
+}

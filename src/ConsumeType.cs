@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Kinds of consumable items.
+/// </summary>
+public enum ConsumeType{
+	Mineral,
+	Magazine,
+	PotionHP
+}

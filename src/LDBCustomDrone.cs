@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[CreateAssetMenuAttribute(fileName="LDBCustomDrone", menuName = "Local DB/CustomDrone", order = 2)]
+public class LDBCustomDrone : ScriptableObject
+{
+	[Header("-- Name --")]
+	public string _NAME;
+
+	[Header("-- Image --")]
+	public Sprite _BODY;
+	public Sprite _LEFTWING;
+	public Sprite _RIGHTWING;
+
+	[Header("-- Require --")]
+	public int _REQUIRE_LEVEL;
+
+	[Header("-- Price --")]
+	public int _PRICE_MINERAL;
+	public int _PRICE_GAS;
+
+	[Header("-- Added Value--")]
+	public AddedValue _ADDEDVALUE;
+
+	[Header("-- Added Percent--")]
+	public AddedPercent _ADDEDPERCENT;
+}

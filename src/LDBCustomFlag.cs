@@ -1,0 +1,25 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName="LDBCustomFlag", menuName = "Local DB/CustomFlag", order = 2)]
+public class LDBCustomFlag : ScriptableObject
+{
+	[Header("-- Name --")]
+	public string _NAME;
+
+	[Header("-- Image --")]
+	public Sprite _BODY;
+	public Sprite _FLAG;
+
+	[Header("-- Require --")]
+	public int _REQUIRE_LEVEL;
+
+	[Header("-- Price --")]
+	public int _PRICE_MINERAL;
+	public int _PRICE_GAS;
+
+	[Header("-- Added Value--")]
+	public AddedValue _ADDEDVALUE;
+
+	[Header("-- Added Percent--")]
+	public AddedPercent _ADDEDPERCENT;
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// Fills the flag2 popup with customizations above the current one.
+/// </summary>
+public class PBFlag2 : MonoBehaviour
+{
+    public PbFlag2List                  _PBFLAGLIST;
+
+    // 초기화
+    public void Initialize()
+    {
+        // When the current custom is the last entry, the list shows its empty state.
+        if (LocalDB.Instance._FLAG2._NO_CUSTOM == LocalDB.Instance._FLAG2CUSTOMS.Length - 1)
+        {
+            _PBFLAGLIST.PopulateEmpty();
+        }
+        else
+        {
+            for (int i = LocalDB.Instance._FLAG2._NO_CUSTOM; i < LocalDB.Instance._FLAG2CUSTOMS.Length; i++)
+            {
+                if(LocalDB.Instance._FLAG2._NO_CUSTOM == i)
+                    continue;
+
+                LDBCustomFlag ldbCustom = LocalDB.Instance._FLAG2CUSTOMS[i];
+                if (ldbCustom != null)
+                {
+                    bool b = false;
+                    // The flag is false for every entry unless _HAS_FLAG2 is 1.
+                    if (LocalDB.Instance._HAS_FLAG2 == 1)
+                    {
+                        // Only the entry right after the current one gets true.
+                        b = (LocalDB.Instance._FLAG2._NO_CUSTOM + 1 >= i) ? true : false;
+                    }
+                    _PBFLAGLIST.Populate(this, ldbCustom, b);
+                }
+            }
+        }
+    }
+
+    // 종료
+    public void Release()
+    {
+        _PBFLAGLIST.Clear();
+    }
+
+    // 재시도
+    public void Reload()
+    {
+        _PBFLAGLIST.Clear();
+        Initialize();
+    }
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// Fills the tank popup with customizations above the current one.
+/// </summary>
+public class PBTank : MonoBehaviour
+{
+    public PbTankList                   _PBTANKLIST;
+
+    // 초기화
+    public void Initialize()
+    {
+        // When the current custom is the last entry, the list shows its empty state.
+        if (LocalDB.Instance._TANK._NO_CUSTOM == LocalDB.Instance._TANKCUSTOMS.Length - 1)
+        {            
+            _PBTANKLIST.PopulateEmpty();
+        }
+        else
+        {
+            for (int i = LocalDB.Instance._TANK._NO_CUSTOM; i < LocalDB.Instance._TANKCUSTOMS.Length; i++)
+            {
+                if(LocalDB.Instance._TANK._NO_CUSTOM == i)
+                    continue;
+
+                LDBCustomTank ldbCustom = LocalDB.Instance._TANKCUSTOMS[i];
+                if (ldbCustom != null)
+                {
+                    bool b = false;
+                    // The flag is false for every entry unless _HAS_TANK is 1.
+                    if (LocalDB.Instance._HAS_TANK == 1)
+                    {
+                        // Only the entry right after the current one gets true.
+                        b = (LocalDB.Instance._TANK._NO_CUSTOM + 1 >= i) ? true : false;
+                    }
+                    _PBTANKLIST.Populate(this, ldbCustom, b);
+                }
+            }
+        }
+    }
+
+    // 종료
+    public void Release()
+    {
+        _PBTANKLIST.Clear();
+    }
+
+    // 재시도
+    public void Reload()
+    {
+        _PBTANKLIST.Clear();
+        Initialize();
+    }
+
+    void Start()
+    {        
+    }
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,56 @@
+using UnityEngine;
+using System;
+using SoyaJson;
+using System.Text;
+
+public class REWARDMISSION : BASE
+{
+	public string type = string.Empty;
+	public int no = 0;
+	public long mineral = 0;
+	public long gas = 0;
+	public long magazine = 0;
+
+	public REWARDMISSION () {}
+
+	/// <summary>
+	/// The request carries the mission type and number along with all three resource amounts.
+	/// </summary>
+	public override JsonData makeBody()
+	{ 
+		StringBuilder sb = new StringBuilder();
+		JsonWriter wr = new JsonWriter(sb);
+
+		wr.WriteObjectStart();
+		wr.WritePropertyName("type"); wr.Write(type);
+		wr.WritePropertyName("no"); wr.Write(no);
+		wr.WritePropertyName("mineral"); wr.Write(mineral);
+		wr.WritePropertyName("gas"); wr.Write(gas);
+		wr.WritePropertyName("magazine"); wr.Write(magazine);
+		wr.WriteObjectEnd();
+		
+		return JsonMapper.ToObject(sb.ToString());
+	}
+
+	public override void parseBody(JsonData body)
+	{
+		if(Result(body))
+		{
+			if(body.Keys.Contains("type"))
+			{
+				// type is a string here, unlike the int type in REWARDATTEND.
+				type = body["type"].GetString();
+			}
+			if(body.Keys.Contains("no"))
+			{
+				no = body["no"].GetInt();
+			}
+			// Unlike REFRESHASSET, these resources arrive as JSON numbers and are read through
+			// GetInt, so values beyond the int range cannot pass through before the widening to
+			// long.
+			if(body.Keys.Contains("mineral")) mineral = Convert.ToInt64(body["mineral"].GetInt());
+			if(body.Keys.Contains("gas")) gas = Convert.ToInt64(body["gas"].GetInt());
+			if(body.Keys.Contains("magazine")) magazine = Convert.ToInt64(body["magazine"].GetInt());
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using DoozyUI;
+using Lean.Localization;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public class RankPlayerList : MonoBehaviour
+{
+    public RankPlayerItem prefab;
+    public ScrollRect myScrollRect;
+
+    [HideInInspector]
+    public List<RankPlayerItem> ListItems = new List<RankPlayerItem>();
+
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    /// <summary>
+    /// Destroy takes effect at the end of the frame, so the rows stay visible until then. The list
+    /// itself is emptied at once.
+    /// </summary>
+    public void Clear()
+    {
+        for (int i = 0; i < ListItems.Count; ++i)
+        {
+            var item = ListItems[i];
+            Destroy(item.gameObject);
+        }
+        ListItems.RemoveRange(0, ListItems.Count);
+    }
+
+    /// <summary>
+    /// Each new row becomes the last child of this transform, so rows appear in call order.
+    /// </summary>
+    public void Populate(string rank, string name, int level, int score, int power, bool self = false)
+    {
+        var item = Instantiate(prefab, transform);
+        item.Initialize(rank, name, level, score, power, self);
+        ListItems.Add(item);
+    }
+}
