@@ -143,9 +143,9 @@ public class GameManager : MonoBehaviour
 
 		_RELOAD = Instantiate(reload.GetComponent<Reload>(), RectTransform);
 
-		if(Instance._SKILLS[(int)ESKILL.RELOAD]._DOING == true)
+		if(Instance._SKILLS[(int)SkillType.AutoFire]._DOING == true)
 		{
-			LDBSkill skill = LocalDB.Instance._SKILLS[(int)ESKILL.RELOAD];
+			LDBSkill skill = LocalDB.Instance._SKILLS[(int)SkillType.AutoFire];
 			LDBSkillItem item = skill.GetSkillItem();
 
 			if(item != null)
@@ -412,32 +412,32 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// skill_type is cast to ESKILL and also used as an index into _SKILLS and LocalDB._SKILLS, so
+	/// skill_type is cast to SkillType and also used as an index into _SKILLS and LocalDB._SKILLS, so
 	/// enum values must match array positions. Unknown values do nothing.
 	/// </summary>
 	public void DoSkill(int skill_type)
 	{
-		switch((ESKILL)skill_type)
+		switch((SkillType)skill_type)
 		{
-		case ESKILL.INCREASE_DAMAGE:
+		case SkillType.SteamPack:
 			{
 				LocalDB.Instance._ANALYSIS._DO_SKILL0++;
 				LocalDB.Instance._RUNTIME.IncreaseDoSkill0(1);
 			}
 			break;
-		case ESKILL.INCR_PROB_CRITICAL:
+		case SkillType.DropShip:
 			{
 				LocalDB.Instance._ANALYSIS._DO_SKILL1++;
 				LocalDB.Instance._RUNTIME.IncreaseDoSkill1(1);
 			}
 			break;
-		case ESKILL.UPGRADE_DRONE:
+		case SkillType.ThreeShot:
 			{
 				LocalDB.Instance._ANALYSIS._DO_SKILL2++;
 				LocalDB.Instance._RUNTIME.IncreaseDoSkill2(1);
 			}
 			break;
-		case ESKILL.DOWNGRADE_TARGET:
+		case SkillType.Infection:
 			{
 				// The usage counters rise even when there is no skill item and no infection is
 				// applied.
@@ -455,13 +455,13 @@ public class GameManager : MonoBehaviour
 				LocalDB.Instance._RUNTIME.IncreaseDoSkill3(1);
 			}
 			break;
-		case ESKILL.INCREASE_MARINEMOVESPEED:
+		case SkillType.Drilling:
 			{
 				LocalDB.Instance._ANALYSIS._DO_SKILL4++;
 				LocalDB.Instance._RUNTIME.IncreaseDoSkill4(1);
 			}
 			break;
-		case ESKILL.RELOAD:
+		case SkillType.AutoFire:
 			{
 				LocalDB.Instance._ANALYSIS._DO_SKILL5++;
 				_SKILLS[skill_type].DoSkill();
@@ -472,14 +472,14 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only RELOAD has a reward version, and it feeds the same DoSkill5 runtime counter as a paid
+	/// Only AutoFire has a reward version, and it feeds the same DoSkill5 runtime counter as a paid
 	/// use.
 	/// </summary>
 	public void DoRewardSkill(int skill_type)
 	{
-		switch((ESKILL)skill_type)
+		switch((SkillType)skill_type)
 		{
-		case ESKILL.RELOAD:
+		case SkillType.AutoFire:
 			{
 				_SKILLS[skill_type].DoRewardSkill();
 				LocalDB.Instance._RUNTIME.IncreaseDoSkill5(1);
@@ -721,9 +721,9 @@ public class GameManager : MonoBehaviour
 		{
 			// Unlike attendance, a purchase sets ownership and reloads the unit without checking
 			// earlier ownership.
-			switch((ESTOREHERO)tr.storeherotype)
+			switch((StoreHeroType)tr.storeherotype)
 			{
-			case ESTOREHERO.MARINE2://마린2
+			case StoreHeroType.Marine2://마린2
 				{
 					LocalDB.Instance._HAS_MARINE2 = 1;
 
@@ -732,7 +732,7 @@ public class GameManager : MonoBehaviour
 					GlobalVariables.ShowToastMessage(string.Format(Lean.Localization.LeanLocalization.GetTranslationText("JoinHero"), Lean.Localization.LeanLocalization.GetTranslationText("Msg-Marine2")));
 				}
 				break;
-			case ESTOREHERO.TANK://탱크
+			case StoreHeroType.Tank://탱크
 				{
 					LocalDB.Instance._HAS_TANK = 1;
 
@@ -741,7 +741,7 @@ public class GameManager : MonoBehaviour
 					GlobalVariables.ShowToastMessage(string.Format(Lean.Localization.LeanLocalization.GetTranslationText("JoinHero"), Lean.Localization.LeanLocalization.GetTranslationText("Msg-Tank")));
 				}
 				break;
-			case ESTOREHERO.DRONE://드론
+			case StoreHeroType.Drone://드론
 				{
 					LocalDB.Instance._HAS_DRONE = 1;
 
@@ -750,7 +750,7 @@ public class GameManager : MonoBehaviour
 					GlobalVariables.ShowToastMessage(string.Format(Lean.Localization.LeanLocalization.GetTranslationText("JoinHero"), Lean.Localization.LeanLocalization.GetTranslationText("Msg-Drone")));
 				}
 				break;
-			case ESTOREHERO.FLAG1://기사1
+			case StoreHeroType.Flag1://기사1
 				{
 					LocalDB.Instance._HAS_FLAG1 = 1;
 
@@ -759,7 +759,7 @@ public class GameManager : MonoBehaviour
 					GlobalVariables.ShowToastMessage(string.Format(Lean.Localization.LeanLocalization.GetTranslationText("JoinHero"), Lean.Localization.LeanLocalization.GetTranslationText("Msg-Flag1")));
 				}
 				break;
-			case ESTOREHERO.FLAG2://기사2
+			case StoreHeroType.Flag2://기사2
 				{
 					LocalDB.Instance._HAS_FLAG2 = 1;
 
@@ -805,59 +805,59 @@ public class GameManager : MonoBehaviour
 	{
 		// no_custom is passed only to the target, marine, weapon and bullet; the other units read
 		// their current choice themselves. Unknown types change nothing but still refresh.
-		switch((ECUSTOM)custom_type)
+		switch((CustomType)custom_type)
 		{
-		case ECUSTOM.TARGET:
+		case CustomType.Target:
 			{
 				ChangeCustomTarget(no_custom);
 			}
 			break;
-		case ECUSTOM.MARINE:
+		case CustomType.Marine:
 			{
 				ChangeCustomMarine(no_custom);
 			}
 			break;
-		case ECUSTOM.MARINE2:
+		case CustomType.Marine2:
 			{
 				ChangeCustomMarine2(no_custom);
 			}
 			break;
-		case ECUSTOM.TANK:
+		case CustomType.Tank:
 			{
 				ChangeCustomTank(no_custom);
 			}
 			break;
-		case ECUSTOM.WEAPON:
+		case CustomType.Weapon:
 			{
 				ChangeCustomWeapon(no_custom);
 			}
 			break;
-		case ECUSTOM.BULLET:
+		case CustomType.Bullet:
 			{
 				ChangeCustomBullet(no_custom);
 			}
 			break;
-		case ECUSTOM.GRENADE:
+		case CustomType.Grenade:
 			{
 				ChangeCustomGrenade(no_custom);
 			}
 			break;
-		case ECUSTOM.CANNONBALL:
+		case CustomType.CannonBall:
 			{
 				ChangeCustomCannonBall(no_custom);
 			}
 			break;
-		case ECUSTOM.DRONE:
+		case CustomType.Drone:
 			{
 				ChangeCustomDrone(no_custom);
 			}
 			break;
-		case ECUSTOM.FLAG1:
+		case CustomType.Flag1:
 			{
 				ChangeCustomFlag1(no_custom);
 			}
 			break;
-		case ECUSTOM.FLAG2:
+		case CustomType.Flag2:
 			{
 				ChangeCustomFlag2(no_custom);
 			}

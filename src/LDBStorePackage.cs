@@ -25,5 +25,5 @@ public class LDBStorePackage : ScriptableObject
     /// keep theirs.
     /// </summary>
     [Header("-- Store Type --")]
-    public StoreType _STORETYPE = DB.StoreType.Package;
+    public StoreType _STORETYPE = StoreType.Package;
 }

@@ -161,7 +161,7 @@ public class PbCannonBallItem : MonoBehaviour
                 // Incremented before the request is built, so the server receives the new count.
                 LocalDB.Instance._CANNONBALL._NO_CUSTOM++;
                 BUYCUSTOM buyCustom = new BUYCUSTOM();
-                buyCustom.custom_type = (int)LDBCustom.ECustom.CANNONBALL;
+                buyCustom.custom_type = (int)CustomType.CannonBall;
                 buyCustom.no_custom = LocalDB.Instance._CANNONBALL._NO_CUSTOM;
                 buyCustom.mineral = _mineral_cost;
                 buyCustom.gas = _gas_cost;

@@ -161,7 +161,7 @@ public class PbDroneItem : MonoBehaviour
                 // Incremented before the request is built, so the server receives the new count.
                 LocalDB.Instance._DRONE._NO_CUSTOM++;
                 BUYCUSTOM buyCustom = new BUYCUSTOM();
-                buyCustom.custom_type = (int)LDBCustom.ECustom.DRONE;
+                buyCustom.custom_type = (int)CustomType.Drone;
                 buyCustom.no_custom = LocalDB.Instance._DRONE._NO_CUSTOM;
                 buyCustom.mineral = _mineral_cost;
                 buyCustom.gas = _gas_cost;

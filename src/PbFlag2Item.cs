@@ -160,7 +160,7 @@ public class PbFlag2Item : MonoBehaviour
                 // Incremented before the request is built, so the server receives the new count.
                 LocalDB.Instance._FLAG2._NO_CUSTOM++;
                 BUYCUSTOM buyCustom = new BUYCUSTOM();
-                buyCustom.custom_type = (int)LDBCustom.ECustom.FLAG2;
+                buyCustom.custom_type = (int)CustomType.Flag2;
                 buyCustom.no_custom = LocalDB.Instance._FLAG2._NO_CUSTOM;
                 buyCustom.mineral = _mineral_cost;
                 buyCustom.gas = _gas_cost;

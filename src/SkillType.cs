@@ -10,5 +10,8 @@ public enum SkillType
 	ThreeShot,
 	Infection,
 	Drilling,
-	AutoFire
+	AutoFire,
+	Disturb,
+	Jamming,
+	Stun
 }

@@ -1,0 +1,42 @@
+// Stands in for the SoyaJson plug-in: its JsonData readers, handing on to LitJson's JsonData.
+using System;
+using LitJson;
+
+namespace SoyaJson
+{
+    /// <summary>
+    /// The value readers the scripts call on a JsonData. A value of another JSON type throws, so a
+    /// reply with a wrong type is dropped by BASE.fromJson.
+    /// </summary>
+    public static class JsonDataExtensions
+    {
+        /// <summary>
+        /// A JSON integer as int. LitJson keeps integers past the int range as long; those are
+        /// narrowed, as the callers that widen the result again expect.
+        /// </summary>
+        public static int GetInt(this JsonData data)
+        {
+            if (data.IsInt)
+            {
+                return (int)data;
+            }
+            if (data.IsLong)
+            {
+                return unchecked((int)(long)data);
+            }
+            throw new InvalidCastException("JSON value is not an integer: " + data.ToJson());
+        }
+
+        /// <summary>
+        /// A JSON string.
+        /// </summary>
+        public static string GetString(this JsonData data)
+        {
+            if (data.IsString)
+            {
+                return (string)data;
+            }
+            throw new InvalidCastException("JSON value is not a string: " + data.ToJson());
+        }
+    }
+}

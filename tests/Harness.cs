@@ -1,0 +1,70 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using DoozyUI;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Builds the game's scenes through the host's builders and runs frames unpaced with a fixed time step.
+/// </summary>
+public sealed class Play : IDisposable
+{
+    public const float Step = 1f / 30f;
+
+    public Play(string serverUrl = null)
+    {
+        Engine.Reset();
+        UIManager.Reset();
+        typeof(Delegation).GetField("mDelegation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        GlobalVariables.gAT = string.Empty;
+        Environment.SetEnvironmentVariable("GAME_SERVER", serverUrl ?? "http://127.0.0.1:" + FreePort());
+        Environment.SetEnvironmentVariable("PLAYERPREFS", System.IO.Path.GetTempFileName());
+        PlayerPrefs.Reload();
+        Scenes.Start();
+    }
+
+    public static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    public void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            Engine.Step(Step);
+        }
+    }
+
+    /// <summary>Runs frames until the condition holds (requests get real time to come back); fails after 10 s.</summary>
+    public void Until(Func<bool> condition)
+    {
+        DateTime end = DateTime.UtcNow.AddSeconds(10);
+        while (!condition())
+        {
+            Assert.True(DateTime.UtcNow < end, "condition not reached");
+            Engine.Step(Step);
+            Thread.Sleep(1);
+        }
+    }
+
+    public Notification Shown(string prefab)
+    {
+        Until(() => UIManager.Current != null && UIManager.Current.prefab == prefab);
+        return UIManager.Current;
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+    }
+}
