@@ -46,7 +46,7 @@ public class LDBCannonBall : ScriptableObject
 	{
 		ResetAddedValue();
 
-		LDBCustomBullet ldb = LocalDB.Instance._BULLETCUSTOMS[_NO_CUSTOM];
+		LDBCustomCannonBall ldb = LocalDB.Instance._CANNONBALLCUSTOMS[_NO_CUSTOM];
 		Accumulation(ldb._ADDEDVALUE, ldb._ADDEDPERCENT);
 
 		ComputeAddedValue();

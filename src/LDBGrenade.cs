@@ -46,14 +46,14 @@ public class LDBGrenade : ScriptableObject
     }
 
     /// <summary>
-    /// Reset must come first, or repeated calls keep stacking the bullet custom bonuses.
+    /// Reset must come first, or repeated calls keep stacking the grenade custom bonuses.
     /// </summary>
     public void ComputeStat()
     {
         ResetAddedValue();
 
-        // _NO_CUSTOM must be a valid index into _BULLETCUSTOMS.
-        LDBCustomBullet _BULLETCUSTOM = LocalDB.Instance._BULLETCUSTOMS[_NO_CUSTOM];
+        // _NO_CUSTOM must be a valid index into _GRENADECUSTOMS.
+        LDBCustomGrenade _BULLETCUSTOM = LocalDB.Instance._GRENADECUSTOMS[_NO_CUSTOM];
         Accumulation(_BULLETCUSTOM._ADDEDVALUE, _BULLETCUSTOM._ADDEDPERCENT);
 
         ComputeAddedValue();

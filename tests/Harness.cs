@@ -16,6 +16,19 @@ public sealed class Play : IDisposable
 {
     public const float Step = 1f / 30f;
 
+    private static int players;
+
+    public GameServer.Server Server;
+
+    /// <summary>The game against the server stand-in, started here on a free loopback port, as a new player.</summary>
+    public static Play WithServer(GameServer.ServerSettings settings = null)
+    {
+        GameServer.Server server = new GameServer.Server();
+        string url = server.Start(settings ?? new GameServer.ServerSettings());
+        Environment.SetEnvironmentVariable("PLAYER_ID", "tester" + (++players));
+        return new Play(url) { Server = server };
+    }
+
     public Play(string serverUrl = null)
     {
         Engine.Reset();
@@ -63,8 +76,22 @@ public sealed class Play : IDisposable
         return UIManager.Current;
     }
 
+    /// <summary>Signs in as a new player, chooses a name and runs until Main is up.</summary>
+    public void ToMain(string name = "Neo")
+    {
+        Until(() => UIManager.VisibleElements.Contains("Nickname@Intro"));
+        UnityEngine.Object.FindObjectOfType<IntroProcess>()._NICKNAME.text = name;
+        UnityEngine.Object.FindObjectOfType<IntroProcess>().OnNicknameChange();
+        Until(() => Engine.CurrentScene == "Main" && GameManager.Instance != null);
+        Frames(2);
+    }
+
     public void Dispose()
     {
         Engine.Reset();
+        if (Server != null)
+        {
+            Server.Stop();
+        }
     }
 }

@@ -51,12 +51,92 @@ public static class Scenes
         Add<SkillEnergyBar>("SkillEnergyBar");
         Add<Skill5>("Skill5");
         Add<Click>("Click");
+        Add<UpgradeHero>("UpgradeHero");
+        Add<UpgradeConsume>("UpgradeConsume");
+        Add<UpgradeTarget>("UpgradeTarget");
+        Add<UpgradeSkill>("UpgradeSkill");
+        Add<PBTarget>("PBTarget");
+        Add<PBMarine>("PBMarine");
+        Add<PBMarine2>("PBMarine2");
+        Add<PBTank>("PBTank");
+        Add<PBWeapon>("PBWeapon");
+        Add<PBBullet>("PBBullet");
+        Add<PBGrenade>("PBGrenade");
+        Add<PBCannonBall>("PBCannonBall");
+        Add<PBDrone>("PBDrone");
+        Add<PBFlag1>("PBFlag1");
+        Add<PBFlag2>("PBFlag2");
+        Add<StoreHero>("StoreHero");
+        Add<StoreConsume>("StoreConsume");
+        Add<StoreGas>("StoreGas");
+        Add<StorePackage>("StorePackage");
+        Add<EventEvent>("EventEvent");
+        Add<MissionDaily>("MissionDaily");
+        Add<MissionAchive>("MissionAchive");
+        Add<EventAttend>("EventAttend");
+        EventCoupon coupon = Add<EventCoupon>("EventCoupon");
+        coupon._COUPONBOARD = Add<CouponBoard>("CouponBoard", null, coupon.transform);
+        coupon._COUPONBOARD.gameObject.AddComponent<Animator>();
+        Add<MailMail>("MailMail");
+        Add<MedalBronze>("MedalBronze");
+        Add<MedalSilver>("MedalSilver");
+        Add<MedalGold>("MedalGold");
+        MedalLottery lottery = Add<MedalLottery>("MedalLottery");
+        MedalBoard[] boards = Enumerable.Range(1, 3).Select(i => Add<MedalBoard>("MedalBoard" + i, "MedalBoard" + i, lottery.transform)).ToArray();
+        foreach (MedalBoard board in boards)
+        {
+            board.gameObject.AddComponent<Animator>();
+        }
+        lottery._MEDALBOARD1 = boards[0];
+        lottery._MEDALBOARD2 = boards[1];
+        lottery._MEDALBOARD3 = boards[2];
+        Add<RankPlayer>("RankPlayer");
+        Add<RankArena>("RankArena");
+        Add<PlayerMarine>("PlayerMarine");
+        Add<PlayerMarine2>("PlayerMarine2");
+        Add<PlayerTank>("PlayerTank");
+        Add<PlayerDrone>("PlayerDrone");
+        Add<PlayerFlag1>("PlayerFlag1");
+        Add<PlayerFlag2>("PlayerFlag2");
+        AddAlarms<BtnStatus, BtnStatusType>();
+        AddAlarms<BtnUpgradeStatus, BtnUpgradeStatusType>();
+        AddAlarms<BtnCustomStatus, BtnCustomStatusType>();
+        AddAlarms<BtnStoreStaus, BtnStoreStatusType>();
+        AddAlarms<BtnMissionStatus, BtnMissionType>();
+        AddAlarms<BtnMailStatus, BtnMailType>();
+        AddAlarms<BtnEventStatus, BtnEventStatusType>();
+        AddAlarms<BtnMedalStatus, BtnMedalStatusType>();
+        Add<HelpSetting>("HelpSetting");
+        MixerController mixer = Add<MixerController>("MixerController");
+        mixer.musicSlider = Add<Slider>("musicSlider", null, mixer.transform);
+        mixer.musicSlider.minValue = -80f;
+        mixer.musicSlider.maxValue = 0f;
+        mixer.musicSlider.onValueChanged.AddListener(mixer.SetMusicVolume);
+        mixer.sfxSlider = Add<Slider>("sfxSlider", null, mixer.transform);
+        mixer.sfxSlider.minValue = -80f;
+        mixer.sfxSlider.maxValue = 0f;
+        mixer.sfxSlider.onValueChanged.AddListener(mixer.SetSfxVolume);
+        Add<BTN>("BTN");
     }
 
     public static void BuildArena()
     {
-        Add<ArenaManager>("ArenaManager");
+        ArenaManager arena = Add<ArenaManager>("ArenaManager");
+        arena.CountDownText = Add<CountDownText>("CountDownText", null, arena.transform);
+        arena.CountDownText.gameObject.AddComponent<Animator>();
+        arena._MYBOR = Add<Bor>("MyBor", null, arena.transform);
+        arena._OTHERBOR = Add<Bor>("OtherBor", null, arena.transform);
         Add<Click>("Click");
+    }
+
+    /// <summary>One red-dot object of component T for each alarm type, named "T_Type".</summary>
+    private static void AddAlarms<T, TType>() where T : MonoBehaviour
+    {
+        foreach (TType type in Enum.GetValues(typeof(TType)))
+        {
+            T alarm = Add<T>(typeof(T).Name + "_" + type);
+            typeof(T).GetField("_BTN_STATUS_TYPE").SetValue(alarm, type);
+        }
     }
 
     /// <summary>
