@@ -42,6 +42,8 @@ public static class Scenes
     public static void BuildMain()
     {
         GameManager gameManager = Add<GameManager>("GameManager");
+        gameManager.RectTransform = Live("RectTransform", gameManager.transform);
+        gameManager.MagazineRectTransform = Live("MagazineRectTransform", gameManager.transform);
         gameManager._SKILLS = Enumerable.Range(0, 6).Select(i =>
         {
             Skill skill = Add<Skill>("Skill");
@@ -122,11 +124,24 @@ public static class Scenes
     public static void BuildArena()
     {
         ArenaManager arena = Add<ArenaManager>("ArenaManager");
+        arena.RectTransform = Live("RectTransform", arena.transform);
+        arena.MagazineRectTransform = Live("MagazineRectTransform", arena.transform);
+        arena.OtherMagazineRectTransform = Live("OtherMagazineRectTransform", arena.transform);
+        arena.Pole1 = Live("Pole1", arena.RectTransform);
+        arena.Pole2 = Live("Pole2", arena.RectTransform);
         arena.CountDownText = Add<CountDownText>("CountDownText", null, arena.transform);
         arena.CountDownText.gameObject.AddComponent<Animator>();
         arena._MYBOR = Add<Bor>("MyBor", null, arena.transform);
         arena._OTHERBOR = Add<Bor>("OtherBor", null, arena.transform);
         Add<Click>("Click");
+    }
+
+    /// <summary>A live container the scene holds (what is made under it runs).</summary>
+    public static RectTransform Live(string name, Transform parent)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent);
+        return (RectTransform)go.transform;
     }
 
     /// <summary>One red-dot object of component T for each alarm type, named "T_Type".</summary>
