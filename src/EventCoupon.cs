@@ -16,6 +16,11 @@ public class EventCoupon : MonoBehaviour
         Delegation.Get().OnENTERCOUPON += OnENTERCOUPON;
     }
 
+    void OnDestroy()
+    {
+        Delegation.Get().OnENTERCOUPON -= OnENTERCOUPON;
+    }
+
     // Start is called before the first frame update
     void Start()
     {
