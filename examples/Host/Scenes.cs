@@ -108,7 +108,9 @@ public static class Scenes
         AddAlarms<BtnMailStatus, BtnMailType>();
         AddAlarms<BtnEventStatus, BtnEventStatusType>();
         AddAlarms<BtnMedalStatus, BtnMedalStatusType>();
-        Add<HelpSetting>("HelpSetting");
+        HelpSetting help = Add<HelpSetting>("HelpSetting");
+        // The report box: the text the player types in (`type _CONTENTS ...`).
+        help._CONTENTS = Add<Text>("_CONTENTS", null, help.transform);
         MixerController mixer = Add<MixerController>("MixerController");
         mixer.musicSlider = Add<Slider>("musicSlider", null, mixer.transform);
         mixer.musicSlider.minValue = -80f;
@@ -129,6 +131,9 @@ public static class Scenes
         arena.OtherMagazineRectTransform = Live("OtherMagazineRectTransform", arena.transform);
         arena.Pole1 = Live("Pole1", arena.RectTransform);
         arena.Pole2 = Live("Pole2", arena.RectTransform);
+        // The marines stand at the poles, facing each other across the field.
+        arena.Pole1.localPosition = new Vector3(-300f, 0f, 0f);
+        arena.Pole2.localPosition = new Vector3(300f, 0f, 0f);
         arena.CountDownText = Add<CountDownText>("CountDownText", null, arena.transform);
         arena.CountDownText.gameObject.AddComponent<Animator>();
         arena._MYBOR = Add<Bor>("MyBor", null, arena.transform);
