@@ -34,6 +34,8 @@ public sealed class Play : IDisposable
         Engine.Reset();
         UIManager.Reset();
         typeof(Delegation).GetField("mDelegation", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        typeof(InAppPurchaser).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        typeof(InAppPurchaser).GetField("m_StoreExtensionProvider", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         GlobalVariables.gAT = string.Empty;
         Environment.SetEnvironmentVariable("GAME_SERVER", serverUrl ?? "http://127.0.0.1:" + FreePort());
         Environment.SetEnvironmentVariable("PLAYERPREFS", System.IO.Path.GetTempFileName());

@@ -1,5 +1,6 @@
 // The player's typed commands for the host (shared/DESIGN.md, The start):
 //   tap | key KEY | wait S | call OBJECT METHOD [ARG…] | type OBJECT TEXT | press TEXT | show [OBJECT] | quit
+//   pause | resume (the app goes to the background and comes back: OnApplicationPause)
 // OBJECT is a live object's name ("name#2" picks the second of that name, "(Clone)" may be left off) or
 // the name of a component type on it.
 using System;
@@ -68,13 +69,23 @@ public static class Commands
             case "key":
                 Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
                 return "> key " + words[1];
+            case "pause":
+            case "resume":
+                Engine.Pause(words[0] == "pause");
+                return "> " + words[0];
             case "wait":
                 waitUntil = Time.time + float.Parse(words[1], CultureInfo.InvariantCulture);
                 return "> wait " + words[1];
             case "call":
                 return "> " + Call(words[1], words[2], words.Skip(3).ToArray());
             case "type":
-                InputField field = Find(words[1]).GetComponentInChildren<InputField>() ?? Component<InputField>(words[1]);
+                InputField field = Find(words[1]).GetComponentInChildren<InputField>();
+                if (field == null)
+                {
+                    // A text box read as a Text (the help screen's report).
+                    Component<Text>(words[1]).text = string.Join(" ", words.Skip(2));
+                    return "> typed";
+                }
                 field.text = string.Join(" ", words.Skip(2));
                 return "> typed";
             case "press":

@@ -36,6 +36,7 @@ public static class Program
                 Thread.Sleep(TimeSpan.FromSeconds(wait));
             }
         }
+        Engine.Shutdown();
         return 0;
     }
 }

@@ -18,7 +18,6 @@ namespace DG.Tweening
     public class Tween
     {
         private static readonly List<Tween> running = new List<Tween>();
-        private static bool hooked;
 
         internal Transform target;
         internal float duration;
@@ -29,11 +28,9 @@ namespace DG.Tweening
 
         internal static Tween Start(Transform target, float duration, Func<float, Vector3> position)
         {
-            if (!hooked)
-            {
-                hooked = true;
-                Engine.FrameUpdate += Tick;
-            }
+            // Engine.Reset drops the engine's hooks, so the tick is hooked again (once) for each tween.
+            Engine.FrameUpdate -= Tick;
+            Engine.FrameUpdate += Tick;
             Tween t = new Tween { target = target, duration = duration, position = position };
             running.Add(t);
             return t;

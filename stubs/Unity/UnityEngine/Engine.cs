@@ -121,6 +121,16 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The game closes: every live object is disabled and destroyed, as Unity does on quit.</summary>
+        public static void Shutdown()
+        {
+            foreach (GameObject root in LiveObjects().Where(g => g.transform.parentValue == null).ToList())
+            {
+                DestroyNow(root);
+            }
+            PlayerPrefs.Save();
+        }
+
         /// <summary>Calls OnApplicationPause(paused) on every live script.</summary>
         public static void Pause(bool paused)
         {

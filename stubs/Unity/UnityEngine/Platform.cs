@@ -133,7 +133,7 @@ namespace UnityEngine
         public static void LogError(object message) { Output("Error: " + message); }
     }
 
-    /// <summary>Kept in the JSON file named by setting PLAYERPREFS (default playerprefs.json), written on each change.</summary>
+    /// <summary>Kept in the JSON file named by setting PLAYERPREFS (default playerprefs.json), written by Save and when the game closes.</summary>
     public static class PlayerPrefs
     {
         private static Dictionary<string, string> values;
@@ -191,7 +191,6 @@ namespace UnityEngine
         private static void Set(string key, string value)
         {
             Values[key] = value;
-            Save();
         }
     }
 
