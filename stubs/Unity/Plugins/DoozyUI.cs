@@ -67,10 +67,18 @@ namespace DoozyUI
             }
         }
 
+        /// <summary>Shown elements belong to their scene and go with it.</summary>
         public static void ShowUiElement(string elementName, string elementCategory)
         {
+            Engine.SceneLoading -= ForgetElements;
+            Engine.SceneLoading += ForgetElements;
             Debug.Log("ShowUiElement " + elementName + " (" + elementCategory + ")");
             VisibleElements.Add(elementName + "@" + elementCategory);
+        }
+
+        private static void ForgetElements(string scene)
+        {
+            VisibleElements.Clear();
         }
 
         public static void HideUiElement(string elementName, string elementCategory)

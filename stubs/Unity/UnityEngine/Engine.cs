@@ -25,6 +25,9 @@ namespace UnityEngine
         /// <summary>Runs at the end of each frame's updates (plug-in stand-ins hook tweens and timers here).</summary>
         public static event Action FrameUpdate;
 
+        /// <summary>Raised when a scene starts loading, after the old scene's objects are gone.</summary>
+        public static event Action<string> SceneLoading;
+
         /// <summary>Raised by Application.Quit.</summary>
         public static event Action QuitRequested;
 
@@ -48,6 +51,7 @@ namespace UnityEngine
             CurrentScene = null;
             HasQuit = false;
             FrameUpdate = null;
+            SceneLoading = null;
             QuitRequested = null;
             Time.Reset();
             Input.Clear();
@@ -401,6 +405,7 @@ namespace UnityEngine
             }
             objects.RemoveAll(g => g.destroyed);
             CurrentScene = name;
+            SceneLoading?.Invoke(name);
             Build(builders[name]);
         }
 
