@@ -11,7 +11,7 @@ public class ArenaTests
         using (Play play = Play.WithServer())
         {
             play.ToMain("Neo");
-            GameServer.Player me = play.Server.FindPlayer(Environment.GetEnvironmentVariable("PLAYER_ID"));
+            GameServer.Player me = play.Me;
             // The crit rolls repeat; alone, the opponent is a copy of the player, who deals it double damage.
             UnityEngine.Random.InitState(1);
             UnityEngine.Object.FindObjectOfType<Click>().OnClick("Arena");
@@ -42,7 +42,7 @@ public class ArenaTests
         using (Play play = Play.WithServer())
         {
             play.ToMain("Neo");
-            GameServer.Player me = play.Server.FindPlayer(Environment.GetEnvironmentVariable("PLAYER_ID"));
+            GameServer.Player me = play.Me;
             me.Magazine = 0;
             using (Play again = new Play(play.Server.Url))
             {

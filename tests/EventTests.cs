@@ -8,11 +8,6 @@ using Xunit;
 /// </summary>
 public class EventTests
 {
-    private static GameServer.Player Me(Play play)
-    {
-        return play.Server.FindPlayer(System.Environment.GetEnvironmentVariable("PLAYER_ID"));
-    }
-
     [Fact]
     public void CompleteMissionPaysAndIncompleteOneShowsTheToast()
     {
@@ -32,13 +27,13 @@ public class EventTests
             Assert.Equal("<color=\"#FFD700\">5</color>/5", taps._TXT_EXP.text);
 
             taps.Claim();
-            play.Until(() => Me(play).Mineral == 101000);
+            play.Until(() => play.Me.Mineral == 101000);
 
             Assert.Equal(101000, LocalDB.Instance._MINERAL);
 
-            Assert.Equal(1, Me(play).Int("mission.daily", "no3"));
-            Assert.Equal(10010, Me(play).Gas);
-            Assert.Equal(11, Me(play).Magazine);
+            Assert.Equal(1, play.Me.Int("mission.daily", "no3"));
+            Assert.Equal(10010, play.Me.Gas);
+            Assert.Equal(11, play.Me.Magazine);
             Assert.Equal("Tap 100 times today.", daily._MISSIONLIST.ListItems[2]._TXT_GOAL.text);
 
             MissionAchive achive = Object.FindObjectOfType<MissionAchive>();
@@ -49,7 +44,7 @@ public class EventTests
             level.Claim();
             Assert.Equal("Not enough resources.", play.Shown("Toast").message);
             play.Frames(30);
-            Assert.Equal(0, Me(play).Int("mission.achive", "no1"));
+            Assert.Equal(0, play.Me.Int("mission.achive", "no1"));
         }
     }
 
@@ -69,9 +64,9 @@ public class EventTests
             Assert.Equal("10000", days[0]._TXT_COUNT.text);
 
             days[0].Claim();
-            play.Until(() => Me(play).Mineral == 110000);
+            play.Until(() => play.Me.Mineral == 110000);
 
-            Assert.Equal(1, Me(play).Int("mission.attend", "receive"));
+            Assert.Equal(1, play.Me.Int("mission.attend", "receive"));
             Assert.Equal(110000, LocalDB.Instance._MINERAL);
             Assert.False(days[0]._BTN.activeSelf);
             Assert.True(days[0]._CLAIMEMD.activeSelf);
@@ -96,7 +91,7 @@ public class EventTests
 
             coupon._IF.text = "gift100";
             coupon.EnterCoupon();
-            play.Until(() => Me(play).Gas == 10100);
+            play.Until(() => play.Me.Gas == 10100);
             Assert.Equal("Coupon accepted.", coupon._IF_PH.text);
             Assert.Equal(string.Empty, coupon._IF.text);
             Assert.Equal("100", coupon._COUPONBOARD._COUNT.text);
@@ -109,7 +104,7 @@ public class EventTests
             coupon.EnterCoupon();
             play.Until(() => coupon._IF_PH.text == "Coupon not found.");
             play.Frames(10);
-            Assert.Equal(10100, Me(play).Gas);
+            Assert.Equal(10100, play.Me.Gas);
         }
     }
 
@@ -128,9 +123,9 @@ public class EventTests
             Assert.Equal("Reward", row._TXT_SUBJECT.text);
 
             row.Claim();
-            play.Until(() => Me(play).Gas == 10250);
+            play.Until(() => play.Me.Gas == 10250);
 
-            Assert.Empty(Me(play).Mails);
+            Assert.Empty(play.Me.Mails);
             Assert.Equal(10250, LocalDB.Instance._GAS);
             play.Until(() => mail._MAILLIST.ListItems.Count == 1 && mail._MAILLIST.ListItems[0]._TXT_SUBJECT.text == "No mail.");
         }

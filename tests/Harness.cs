@@ -20,6 +20,12 @@ public sealed class Play : IDisposable
 
     public GameServer.Server Server;
 
+    /// <summary>The signed-in player's record on the server.</summary>
+    public GameServer.Player Me
+    {
+        get { return Server.FindPlayer(Environment.GetEnvironmentVariable("PLAYER_ID")); }
+    }
+
     /// <summary>The game against the server stand-in, started here on a free loopback port, as a new player.</summary>
     public static Play WithServer(GameServer.ServerSettings settings = null)
     {

@@ -15,7 +15,7 @@ public class ScreenTests
         using (Play play = Play.WithServer())
         {
             play.ToMain("Neo");
-            GameServer.Player player = play.Server.FindPlayer(Environment.GetEnvironmentVariable("PLAYER_ID"));
+            GameServer.Player player = play.Me;
             player.SetInt("marine.equipment", "no_necklace", 1);
             player.SetInt("marine.equipment", "no_ring2", 2);
             player.SetInt("tank", "has_tank", 1);
@@ -96,7 +96,7 @@ public class ScreenTests
             play.Frames(30);
 
             // The balances are spent elsewhere; reading the mail syncs them, and nothing is affordable or unread.
-            GameServer.Player player = play.Server.FindPlayer(Environment.GetEnvironmentVariable("PLAYER_ID"));
+            GameServer.Player player = play.Me;
             player.Gas = 0;
             player.Mineral = 0;
             MailMail mail = Object.FindObjectOfType<MailMail>();

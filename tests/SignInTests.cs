@@ -87,7 +87,7 @@ public class SignInTests
 
             play.ToMain("Trinity");
             Assert.Equal("Trinity", LocalDB.Instance._UNAME);
-            Assert.Equal("Trinity", play.Server.FindPlayer(System.Environment.GetEnvironmentVariable("PLAYER_ID")).Uname);
+            Assert.Equal("Trinity", play.Me.Uname);
         }
     }
 }

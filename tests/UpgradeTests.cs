@@ -7,11 +7,6 @@ using Object = UnityEngine.Object;
 
 public class UpgradeTests
 {
-    private static GameServer.Player Me(Play play)
-    {
-        return play.Server.FindPlayer(Environment.GetEnvironmentVariable("PLAYER_ID"));
-    }
-
     /// <summary>Opens a screen as its button does and returns what the given function reads from it.</summary>
     private static int Open<T>(Func<T, int> open) where T : Object
     {
@@ -45,9 +40,9 @@ public class UpgradeTests
             Assert.Equal("30400", bullet._TXT_MINERAL_COST.text);
             Assert.Equal(2f, LocalDB.Instance._MARINE._STATVALUE._C_SP);
             Assert.Equal(100000 - 14400, LocalDB.Instance._MINERAL);
-            play.Until(() => Me(play).Int("marine.bullet", "bullet_level") == 2);
-            Assert.Equal(100000 - 14400, Me(play).Mineral);
-            Assert.Equal(10000 - 10, Me(play).Gas);
+            play.Until(() => play.Me.Int("marine.bullet", "bullet_level") == 2);
+            Assert.Equal(100000 - 14400, play.Me.Mineral);
+            Assert.Equal(10000 - 10, play.Me.Gas);
         }
     }
 
@@ -82,9 +77,9 @@ public class UpgradeTests
             Assert.Equal("Cruiser", targets._PBTARGETLIST.ListItems[0]._TXT_NAME.text);
             Assert.Equal(2, targets._PBTARGETLIST.ListItems.Count);
             Assert.Equal(100000 - 5000 - 5000, LocalDB.Instance._MINERAL);
-            Assert.Equal(100000 - 5000 - 5000, Me(play).Mineral);
-            Assert.Equal(1, Me(play).Int("target", "no_custom"));
-            Assert.Equal(1, Me(play).Int("marine.equipment", "no_weapon"));
+            Assert.Equal(100000 - 5000 - 5000, play.Me.Mineral);
+            Assert.Equal(1, play.Me.Int("target", "no_custom"));
+            Assert.Equal(1, play.Me.Int("marine.equipment", "no_weapon"));
         }
     }
 
@@ -94,7 +89,7 @@ public class UpgradeTests
         using (Play play = Play.WithServer())
         {
             play.ToMain();
-            Me(play).Mineral = 1000;
+            play.Me.Mineral = 1000;
             using (Play again = new Play(play.Server.Url))
             {
                 List<string> sent = new List<string>();
@@ -118,7 +113,7 @@ public class UpgradeTests
                 Assert.Equal(1, LocalDB.Instance._MARINE_LEVEL);
                 Assert.Equal(0, LocalDB.Instance._TARGET._NO_CUSTOM);
                 Assert.Equal(1000, LocalDB.Instance._MINERAL);
-                Assert.Equal(1000, Me(play).Mineral);
+                Assert.Equal(1000, play.Me.Mineral);
                 Assert.DoesNotContain(sent.ToArray(), line => line.StartsWith("UPGRADE") || line.StartsWith("BUYCUSTOM"));
             }
         }
