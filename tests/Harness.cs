@@ -66,6 +66,17 @@ public sealed class Play : IDisposable
         }
     }
 
+    /// <summary>Runs frames for half a second of real time, so requests in flight come back.</summary>
+    public void Settle()
+    {
+        DateTime end = DateTime.UtcNow.AddSeconds(0.5);
+        while (DateTime.UtcNow < end)
+        {
+            Engine.Step(Step);
+            Thread.Sleep(1);
+        }
+    }
+
     /// <summary>Runs frames until the condition holds (requests get real time to come back); fails after 10 s.</summary>
     public void Until(Func<bool> condition)
     {

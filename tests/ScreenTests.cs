@@ -93,7 +93,7 @@ public class ScreenTests
                 achive._MISSIONLIST.ListItems.FirstOrDefault(r => r._BTN_FILTER.color.a == 0f)?.Claim();
                 return !Lit("BtnStatus_Mission") && !Lit("BtnMissionStatus_Daily");
             });
-            play.Frames(30);
+            play.Settle();
 
             // The balances are spent elsewhere; reading the mail syncs them, and nothing is affordable or unread.
             GameServer.Player player = play.Me;
