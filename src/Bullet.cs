@@ -1,28 +1,19 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
-/// A marine's bullet: shown in a magazine or shop row, or fired. A fired bullet moves from where it
-/// was spawned toward its mark each frame; on reaching it, or after MAX_FLIGHT seconds so that every
-/// shot lands, it hits the mark, leaves the gun effect there and goes.
+/// A marine's bullet: shown in a magazine or shop row, or fired. A fired bullet hits GameManager's
+/// target on the main field, or a marine in the arena, and leaves the gun effect there.
 /// </summary>
-public class Bullet : MonoBehaviour
+public class Bullet : Shot
 {
-    // Longest flight in seconds and the distance that counts as reaching the mark.
-    private const float MAX_FLIGHT = 0.5f;
-    private const float HIT_DISTANCE = 10f;
-
-    // Its picture; shop rows (PbBulletItem) show this sprite.
-    public Image image;
-
-    // Units a fired bullet travels per second; the prefab may set it.
-    public float _SPEED = 2000f;
-
-    private bool _FIRED;
-    private float _FLIGHT;
-    private StatValue _STATVALUE;
     private int _DIRECTION = 1;
     private RectTransform _FIELD;
+
+    public Bullet()
+    {
+        // Units a fired bullet travels per second; the prefab may set it.
+        _SPEED = 2000f;
+    }
 
     /// <summary>
     /// A bullet shown in the magazine or a shop row.
@@ -33,43 +24,20 @@ public class Bullet : MonoBehaviour
     }
 
     /// <summary>
-    /// A bullet shown still, as the arena magazine does. A shown bullet never flies, so both forms
-    /// only keep it from flying.
-    /// </summary>
-    public void Initialize(bool still)
-    {
-        _FIRED = false;
-    }
-
-    /// <summary>
     /// A fired bullet: its own copy of the shooter's stats, direction 1 or -1, and the arena's
     /// field (null on the main field). On the main field it hits GameManager's target; in the
     /// arena direction 1 hits the opponent and -1 the player's marine.
     /// </summary>
     public void Initialize(StatValue statvalue, int direction, RectTransform field)
     {
-        _STATVALUE = statvalue;
         _DIRECTION = direction;
         _FIELD = field;
-        _FLIGHT = 0f;
-        _FIRED = true;
+        Fire(statvalue);
 
         // The opponent's shots face the other way, as its marine does.
         if (_DIRECTION == -1)
         {
             transform.rotation = Quaternion.Euler(0f, 180f, 0f);
-        }
-    }
-
-    /// <summary>
-    /// Shows the bullet as a locked silhouette.
-    /// </summary>
-    public void SetShadow()
-    {
-        // Every picture on this copy turns black.
-        foreach (Image part in GetComponentsInChildren<Image>())
-        {
-            part.color = Color.black;
         }
     }
 
@@ -81,33 +49,12 @@ public class Bullet : MonoBehaviour
         Destroy(gameObject);
     }
 
-    void Update()
+    protected override float MaxFlight
     {
-        if (_FIRED == false)
-            return;
-
-        // The mark is looked up each frame, so a target or marine replaced in flight is still hit.
-        Component mark = GetMark();
-        if (mark == null)
-        {
-            // Nothing left to hit (the scene moved on): the bullet just goes.
-            _FIRED = false;
-            Destroy(gameObject);
-            return;
-        }
-
-        _FLIGHT += Time.deltaTime;
-        transform.position = Vector3.MoveTowards(transform.position, mark.transform.position, _SPEED * Time.deltaTime);
-
-        if (_FLIGHT >= MAX_FLIGHT || Vector3.Distance(transform.position, mark.transform.position) <= HIT_DISTANCE)
-        {
-            _FIRED = false;
-            Hit(mark);
-            Destroy(gameObject);
-        }
+        get { return 0.5f; }
     }
 
-    private Component GetMark()
+    protected override Component GetMark()
     {
         if (_FIELD == null)
         {
@@ -126,7 +73,7 @@ public class Bullet : MonoBehaviour
         return ArenaManager.Instance._MARINE;
     }
 
-    private void Hit(Component mark)
+    protected override void Hit(Component mark)
     {
         Transform parent = _FIELD;
         Target target = mark as Target;
