@@ -28,7 +28,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke(T0 arg0)
         {
             foreach (UnityAction<T0> l in listeners.ToArray())
@@ -61,7 +60,6 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = string.Empty;
-        public int fontSize = 14;
     }
 
     public class Image : Graphic
@@ -110,6 +108,5 @@ namespace UnityEngine.UI
     public class ScrollRect : Behaviour
     {
         public RectTransform content;
-        public float verticalNormalizedPosition = 1f;
     }
 }

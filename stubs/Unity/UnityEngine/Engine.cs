@@ -18,7 +18,6 @@ namespace UnityEngine
         private static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         private static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly List<KeyValuePair<float, Object>> destroyQueue = new List<KeyValuePair<float, Object>>();
-        private static readonly List<KeyValuePair<float, Action>> invokes = new List<KeyValuePair<float, Action>>();
         private static List<Component> building;
         private static string pendingScene;
 
@@ -44,7 +43,6 @@ namespace UnityEngine
             builders.Clear();
             coroutines.Clear();
             destroyQueue.Clear();
-            invokes.Clear();
             Exceptions.Clear();
             building = null;
             pendingScene = null;
@@ -76,7 +74,7 @@ namespace UnityEngine
             QuitRequested?.Invoke();
         }
 
-        /// <summary>One frame of dt seconds: scene load, Start, Update, coroutines, invokes, hooks, then destroys.</summary>
+        /// <summary>One frame of dt seconds: scene load, Start, Update, coroutines, hooks, then destroys.</summary>
         public static void Step(float dt)
         {
             Time.Advance(dt);
@@ -111,11 +109,6 @@ namespace UnityEngine
                 }
             }
             coroutines.RemoveAll(c => c.done);
-            foreach (var inv in invokes.Where(i => i.Key <= Time.time).ToList())
-            {
-                invokes.Remove(inv);
-                Guard(inv.Value);
-            }
             FrameUpdate?.Invoke();
             Input.EndFrame();
             foreach (var d in destroyQueue.Where(d => d.Key <= Time.time).ToList())
@@ -684,7 +677,7 @@ namespace UnityEngine
             return obj;
         }
 
-        // ---- coroutines and invokes ----
+        // ---- coroutines ----
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
@@ -699,23 +692,12 @@ namespace UnityEngine
         {
             foreach (Coroutine co in coroutines.Where(c => c.owner == owner))
             {
-                if (which == null || which == co || co.stack.Contains(which as IEnumerator)
+                if (which == co || co.stack.Contains(which as IEnumerator)
                     || (which is string && co.stack.Any(e => e.GetType().Name.Contains("<" + which + ">"))))
                 {
                     co.done = true;
                 }
             }
-        }
-
-        internal static void Invoke(MonoBehaviour owner, string method, float time)
-        {
-            invokes.Add(new KeyValuePair<float, Action>(Time.time + time, () =>
-            {
-                if (owner != null)
-                {
-                    Send(owner, method);
-                }
-            }));
         }
 
         private static bool Ready(Coroutine co)

@@ -40,22 +40,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, parent); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T clone = (T)Engine.Clone(original, null);
-            Transform t = Engine.TransformOf(clone);
-            t.position = position;
-            t.rotation = rotation;
-            return clone;
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            T clone = (T)Engine.Clone(original, parent);
-            Transform t = Engine.TransformOf(clone);
-            t.position = position;
-            t.rotation = rotation;
-            return clone;
-        }
 
         /// <summary>Deferred to the end of the frame (or t seconds later).</summary>
         public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
@@ -124,7 +108,6 @@ namespace UnityEngine
         }
 
         public void SetActive(bool value) { Engine.SetActive(this, value); }
-        public bool CompareTag(string t) { return tag == t; }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type) { return Engine.AddComponent(this, type); }
@@ -136,14 +119,9 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() { return Engine.Tree(this).SelectMany(g => g.components).Where(c => !c.destroyed).OfType<T>().ToArray(); }
 
         public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return Engine.LiveObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
-        }
-        public static GameObject Find(string name)
-        {
-            return Engine.LiveObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
     }
 
@@ -158,9 +136,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return gameObjectValue.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObjectValue.GetComponent(type); }
-        public T GetComponentInChildren<T>() { return gameObjectValue.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return gameObjectValue.GetComponentsInChildren<T>(); }
-        public bool CompareTag(string t) { return gameObjectValue.tag == t; }
     }
 
     public class Behaviour : Component
@@ -174,7 +150,6 @@ namespace UnityEngine
         }
 
         internal bool enabledValue { get { return mEnabled; } set { mEnabled = value; } }
-        public bool isActiveAndEnabled { get { return mEnabled && gameObject.activeInHierarchy; } }
     }
 
     public class Coroutine : YieldInstruction
@@ -200,9 +175,6 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(this, routine); }
         public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutine(this, routine); }
         public void StopCoroutine(string methodName) { Engine.StopCoroutine(this, methodName); }
-        public void StopAllCoroutines() { Engine.StopCoroutine(this, (object)null); }
-        public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class Transform : Component, IEnumerable
@@ -249,16 +221,7 @@ namespace UnityEngine
 
         public Transform GetChild(int index) { return children.Where(c => !c.gameObject.destroyed).ElementAt(index); }
         public Transform Find(string n) { return children.FirstOrDefault(c => !c.gameObject.destroyed && c.gameObject.name == n); }
-        public void SetAsLastSibling()
-        {
-            if (parentValue != null)
-            {
-                parentValue.children.Remove(this);
-                parentValue.children.Add(this);
-            }
-        }
         public void Rotate(Vector3 eulers, Space relativeTo) { localRotation = Quaternion.Euler(localRotation.eulerAngles + eulers); }
-        public void Translate(Vector3 translation) { localPosition = localPosition + translation; }
         public IEnumerator GetEnumerator() { return children.Where(c => !c.gameObject.destroyed).ToList().GetEnumerator(); }
     }
 
@@ -268,10 +231,6 @@ namespace UnityEngine
     {
         public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = value; } }
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
-        public Vector2 anchorMin { get; set; }
-        public Vector2 anchorMax { get; set; }
-        public Vector2 pivot { get; set; }
-        public Rect rect { get { return new Rect(0, 0, sizeDelta.x, sizeDelta.y); } }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -285,12 +244,6 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class CreateAssetMenuAttribute : Attribute

@@ -16,7 +16,6 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float timeScale { get; set; } = 1f;
 
         internal static void Advance(float dt)
         {
@@ -36,11 +35,9 @@ namespace UnityEngine
     public struct Touch
     {
         public TouchPhase phase;
-        public Vector2 position;
-        public int fingerId;
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     /// <summary>Input that the host queues: a tap is a touch that begins in one frame and ends in the next.</summary>
     public static class Input
@@ -57,7 +54,6 @@ namespace UnityEngine
         public static int touchCount { get { Prepare(); return current.HasValue ? 1 : 0; } }
         public static Touch GetTouch(int index) { Prepare(); return current.Value; }
         public static bool GetKeyUp(KeyCode key) { Prepare(); return keyUp == key && key != KeyCode.None; }
-        public static bool GetKeyDown(KeyCode key) { return GetKeyUp(key); }
 
         private static bool prepared;
 
@@ -99,9 +95,9 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, OSXPlayer, WindowsPlayer }
+    public enum RuntimePlatform { Android, IPhonePlayer, OSXPlayer }
 
-    public enum SystemLanguage { Korean, English, Japanese, Chinese, Unknown }
+    public enum SystemLanguage { Korean, English }
 
     public static class Application
     {
@@ -115,7 +111,6 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class Screen
@@ -197,20 +192,12 @@ namespace UnityEngine
     public class LocalUser
     {
         public string id { get; private set; }
-        public string userName { get { return id; } }
-        public bool authenticated { get; private set; }
 
         /// <summary>Sign-in stand-in: always succeeds, with the id from setting PLAYER_ID (default player1).</summary>
         public void Authenticate(Action<bool, string> callback)
         {
             id = Environment.GetEnvironmentVariable("PLAYER_ID") ?? "player1";
-            authenticated = true;
             callback(true, null);
-        }
-
-        public void Authenticate(Action<bool> callback)
-        {
-            Authenticate((ok, error) => callback(ok));
         }
     }
 
