@@ -30,8 +30,6 @@ namespace DoozyUI
 
     public static class UIManager
     {
-        private static bool hooked;
-
         /// <summary>Open notifications, oldest first.</summary>
         public static readonly List<Notification> Notifications = new List<Notification>();
 
@@ -50,7 +48,6 @@ namespace DoozyUI
             History.Clear();
             VisibleElements.Clear();
             GameEvent = null;
-            hooked = false;
         }
 
         public static void SendGameEvent(string gameEvent)
@@ -99,11 +96,9 @@ namespace DoozyUI
         public static void ShowNotification(string prefabName, float lifetime, bool addToNotificationQueue, string title, string message, Sprite icon,
             string[] buttonNames = null, string[] buttonTexts = null, UnityAction[] buttonCallbacks = null, UnityAction hideCallback = null)
         {
-            if (!hooked)
-            {
-                hooked = true;
-                Engine.FrameUpdate += CloseTimed;
-            }
+            // Engine.Reset drops the engine's hooks, so the timer is hooked again (once) for each notification.
+            Engine.FrameUpdate -= CloseTimed;
+            Engine.FrameUpdate += CloseTimed;
             Notification n = new Notification
             {
                 prefab = prefabName,
