@@ -160,7 +160,7 @@ public static class Commands
         return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
     }
 
-    /// <summary>The texts under an object (or the whole scene), the open notification and the shown UI elements.</summary>
+    /// <summary>The texts and lit red dots under an object (or the whole scene), the open notification and the shown UI elements.</summary>
     public static string Show(GameObject root)
     {
         StringBuilder sb = new StringBuilder();
@@ -170,6 +170,11 @@ public static class Commands
             foreach (Text t in r.GetComponentsInChildren<Text>().Where(t => !string.IsNullOrEmpty(t.text)))
             {
                 sb.AppendLine("  " + Path(t.transform) + ": " + t.text);
+            }
+            // The lit red dots: the Btn*Status objects' _ALARM blanks that their Update switched on.
+            foreach (Transform dot in r.GetComponentsInChildren<Transform>().Where(d => d.name == "_ALARM" && d.gameObject.activeSelf))
+            {
+                sb.AppendLine("  " + Path(dot) + ": on");
             }
         }
         if (UIManager.Current != null)
