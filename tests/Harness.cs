@@ -66,15 +66,10 @@ public sealed class Play : IDisposable
         }
     }
 
-    /// <summary>Runs frames for half a second of real time, so requests in flight come back.</summary>
+    /// <summary>Runs frames until no request is in flight: each reply is in and its handler has run.</summary>
     public void Settle()
     {
-        DateTime end = DateTime.UtcNow.AddSeconds(0.5);
-        while (DateTime.UtcNow < end)
-        {
-            Engine.Step(Step);
-            Thread.Sleep(1);
-        }
+        Until(() => Engine.RequestsInFlight == 0);
     }
 
     /// <summary>Runs frames until the condition holds (requests get real time to come back); fails after 10 s.</summary>

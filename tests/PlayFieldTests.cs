@@ -129,6 +129,7 @@ public class PlayFieldTests
             Tap(play, 1);
             play.Until(() => gm._TARGET.GetHp() < 50f);
             gm.IncreaseMineral(500);
+            play.Settle();
             p.Gas += 1000;
 
             UIManager.SendGameEvent("RefreshAsset");

@@ -134,12 +134,7 @@ namespace GameServer
 
         private JsonObject Nickname(Request r)
         {
-            string uname = r.S("uname").Trim();
-            if (uname.Length == 0 || uname.Length > 20) throw new Refused(BadRequest, "uname must be 1..20 characters");
-            if (players.Exists(o => o != r.P && string.Equals(o.Uname, uname, StringComparison.OrdinalIgnoreCase)))
-            {
-                throw new Refused(NotAllowed, "uname taken");
-            }
+            string uname = r.S("uname");
             r.P.Uname = uname;
             return new JsonObject { ["uname"] = uname };
         }

@@ -36,9 +36,6 @@ namespace DG.Tweening
             return t;
         }
 
-        /// <summary>Tweens running now (tests read it).</summary>
-        public static int RunningCount { get { running.RemoveAll(t => t.target == null); return running.Count; } }
-
         private static void Tick()
         {
             foreach (Tween t in running.ToArray())

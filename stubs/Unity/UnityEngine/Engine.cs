@@ -30,11 +30,11 @@ namespace UnityEngine
         /// <summary>Raised by Application.Quit.</summary>
         public static event Action QuitRequested;
 
-        /// <summary>Exceptions thrown by scripts; like Unity, the engine logs them and goes on.</summary>
-        public static readonly List<Exception> Exceptions = new List<Exception>();
-
         public static string CurrentScene { get; private set; }
         public static bool HasQuit { get; private set; }
+
+        /// <summary>Requests whose reply no script has taken yet: coroutines waiting on a WWW.</summary>
+        public static int RequestsInFlight { get { return coroutines.Count(c => !c.done && c.waitingOn is WWW); } }
 
         /// <summary>Forgets every object, scene builder and hook (tests start each run from here).</summary>
         public static void Reset()
@@ -43,7 +43,6 @@ namespace UnityEngine
             builders.Clear();
             coroutines.Clear();
             destroyQueue.Clear();
-            Exceptions.Clear();
             building = null;
             pendingScene = null;
             CurrentScene = null;
@@ -184,7 +183,7 @@ namespace UnityEngine
 
         private static bool IsRunning(MonoBehaviour mb)
         {
-            return mb != null && !mb.gameObject.blank && !mb.gameObject.asset && mb.enabledValue && mb.gameObject.activeInHierarchy;
+            return mb != null && !mb.gameObject.blank && !mb.gameObject.asset && mb.gameObject.activeInHierarchy;
         }
 
         private static bool Live(GameObject go) { return !go.blank && !go.asset && building == null; }
@@ -219,7 +218,7 @@ namespace UnityEngine
                 mb.awakeCalled = true;
                 Send(mb, "Awake");
             }
-            if (mb.enabledValue && !c.destroyed)
+            if (!c.destroyed)
             {
                 Send(mb, "OnEnable");
             }
@@ -255,34 +254,13 @@ namespace UnityEngine
                 {
                     foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().ToList())
                     {
-                        if (mb.awakeCalled && mb.enabledValue)
+                        if (mb.awakeCalled)
                         {
                             Send(mb, "OnDisable");
                         }
                     }
                 }
                 coroutines.RemoveAll(co => before.Contains(co.owner.gameObject));
-            }
-        }
-
-        internal static void SetEnabled(Behaviour b, bool value)
-        {
-            if (b.enabledValue == value)
-            {
-                return;
-            }
-            b.enabledValue = value;
-            MonoBehaviour mb = b as MonoBehaviour;
-            if (mb != null && Live(b.gameObject) && b.gameObject.activeInHierarchy)
-            {
-                if (value)
-                {
-                    Wake(mb);
-                }
-                else if (mb.awakeCalled)
-                {
-                    Send(mb, "OnDisable");
-                }
             }
         }
 
@@ -311,7 +289,6 @@ namespace UnityEngine
             catch (Exception e)
             {
                 Exception inner = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
-                Exceptions.Add(inner);
                 Debug.LogError(inner.ToString());
             }
         }
@@ -374,7 +351,7 @@ namespace UnityEngine
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb != null && mb.awakeCalled && Live(c.gameObject))
             {
-                if (mb.enabledValue && c.gameObject.activeInHierarchy)
+                if (c.gameObject.activeInHierarchy)
                 {
                     Send(mb, "OnDisable");
                 }
@@ -589,11 +566,6 @@ namespace UnityEngine
                 go.components.Add(n);
                 created.Add(n);
                 map[c] = n;
-                Behaviour b = c as Behaviour;
-                if (b != null)
-                {
-                    ((Behaviour)n).enabledValue = b.enabledValue;
-                }
             }
             foreach (Transform child in st.children.Where(c => !c.gameObject.destroyed).ToList())
             {

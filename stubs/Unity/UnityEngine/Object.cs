@@ -76,7 +76,6 @@ namespace UnityEngine
         /// <summary>A Resources asset: not part of any scene.</summary>
         internal bool asset;
         internal bool keepOnLoad;
-        internal bool awakened;
 
         public GameObject() : this("New Game Object") { }
 
@@ -141,15 +140,6 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        private bool mEnabled = true;
-
-        public bool enabled
-        {
-            get { return mEnabled; }
-            set { Engine.SetEnabled(this, value); }
-        }
-
-        internal bool enabledValue { get { return mEnabled; } set { mEnabled = value; } }
     }
 
     public class Coroutine : YieldInstruction
@@ -200,9 +190,6 @@ namespace UnityEngine
         }
 
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-        public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public int childCount { get { return children.Count(c => !c.gameObject.destroyed); } }
         public Transform root { get { return parentValue == null ? this : parentValue.root; } }
 
         public void SetParent(Transform p) { SetParent(p, true); }
@@ -219,7 +206,6 @@ namespace UnityEngine
             }
         }
 
-        public Transform GetChild(int index) { return children.Where(c => !c.gameObject.destroyed).ElementAt(index); }
         public Transform Find(string n) { return children.FirstOrDefault(c => !c.gameObject.destroyed && c.gameObject.name == n); }
         public void Rotate(Vector3 eulers, Space relativeTo) { localRotation = Quaternion.Euler(localRotation.eulerAngles + eulers); }
         public IEnumerator GetEnumerator() { return children.Where(c => !c.gameObject.destroyed).ToList().GetEnumerator(); }
@@ -229,7 +215,6 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = value; } }
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
     }
 

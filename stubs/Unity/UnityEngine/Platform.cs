@@ -124,7 +124,6 @@ namespace UnityEngine
         public static Action<string> Output = Console.WriteLine;
 
         public static void Log(object message) { Output(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Output("Warning: " + message); }
         public static void LogError(object message) { Output("Error: " + message); }
     }
 
@@ -271,9 +270,6 @@ namespace UnityEngine
                 error = e.InnerException != null ? e.InnerException.Message : e.Message;
             }
         }
-
-        /// <summary>Blocks until the reply is in (tests use it to run frames without waiting on the clock).</summary>
-        public void Wait() { task.Wait(); }
 
         public void Dispose()
         {

@@ -28,7 +28,6 @@ namespace UnityEngine
 
         public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
 
-        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 up { get { return new Vector3(0, 1, 0); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
