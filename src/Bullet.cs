@@ -9,12 +9,6 @@ public class Bullet : Shot
     private int _DIRECTION = 1;
     private RectTransform _FIELD;
 
-    public Bullet()
-    {
-        // Units a fired bullet travels per second; the prefab may set it.
-        _SPEED = 2000f;
-    }
-
     /// <summary>
     /// A bullet shown in the magazine or a shop row.
     /// </summary>
