@@ -42,7 +42,6 @@ public class ArenaTests
         using (Play play = Play.WithServer())
         {
             play.ToMain("Neo");
-            play.Settle();
             GameServer.Player me = play.Me;
             me.Magazine = 0;
             using (Play again = new Play(play.Server.Url))

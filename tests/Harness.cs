@@ -90,7 +90,7 @@ public sealed class Play : IDisposable
         return UIManager.Current;
     }
 
-    /// <summary>Signs in as a new player, chooses a name and runs until Main is up.</summary>
+    /// <summary>Signs in as a new player, chooses a name and runs until Main is up and its first requests are answered.</summary>
     public void ToMain(string name = "Neo")
     {
         Until(() => UIManager.VisibleElements.Contains("Nickname@Intro"));
@@ -98,6 +98,7 @@ public sealed class Play : IDisposable
         UnityEngine.Object.FindObjectOfType<IntroProcess>().OnNicknameChange();
         Until(() => Engine.CurrentScene == "Main" && GameManager.Instance != null);
         Frames(2);
+        Settle();
     }
 
     public void Dispose()

@@ -40,7 +40,6 @@ public class MedalTests
         using (Play play = Play.WithServer())
         {
             play.ToMain("Neo");
-            play.Settle();
             play.Server.FindPlayer(Player).SetInt("medal.silver", "no2", 7);
             using (Play again = Again(play))
             {
@@ -108,7 +107,6 @@ public class MedalTests
         using (Play play = Play.WithServer())
         {
             play.ToMain("Rival");
-            play.Settle();
             GameServer.Player rival = play.Server.FindPlayer(Player);
             rival.Score = 1500;
             rival.ArenaWin = 3;

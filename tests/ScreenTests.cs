@@ -15,7 +15,6 @@ public class ScreenTests
         using (Play play = Play.WithServer())
         {
             play.ToMain("Neo");
-            play.Settle();
             GameServer.Player player = play.Me;
             player.SetInt("marine.equipment", "no_necklace", 1);
             player.SetInt("marine.equipment", "no_ring2", 2);

@@ -89,7 +89,6 @@ public class UpgradeTests
         using (Play play = Play.WithServer())
         {
             play.ToMain();
-            play.Settle();
             play.Me.Mineral = 1000;
             using (Play again = new Play(play.Server.Url))
             {
