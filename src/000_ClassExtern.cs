@@ -64,14 +64,12 @@ public class UPGRADEBULLET : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                // The value goes through GetInt before widening to long, so a balance above the
-                // int range has already been narrowed.
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -133,14 +131,12 @@ public class UPGRADECANNONBALL : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                // The amount is read as int and then widened, so the long field never holds more
-                // than an int can.
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -207,12 +203,12 @@ public class UPGRADEDRONE : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -273,12 +269,12 @@ public class UPGRADEFLAG1 : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -339,12 +335,12 @@ public class UPGRADEFLAG2 : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -406,12 +402,12 @@ public class UPGRADEGRENADE : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -485,12 +481,12 @@ public class UPGRADEMARINE : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -551,12 +547,12 @@ public class UPGRADEMARINE2 : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -622,12 +618,12 @@ public class UPGRADESKILL : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -731,12 +727,12 @@ public class UPGRADETANK : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -798,12 +794,12 @@ public class UPGRADETARGETHP : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }
@@ -864,12 +860,12 @@ public class UPGRADETARGETMINERAL : BASE
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetInt());
+                mineral = Convert.ToInt64(body["mineral"].GetLong());
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }

@@ -37,13 +37,11 @@ public class ADVANCEDDRAWING : BASE
         {
             if (body.Keys.Contains("mineral"))
             {
-                // Read with GetInt and widened to long, so a value outside the int range is not
-                // read into the long field.
-                mineral = System.Convert.ToInt64(body["mineral"].GetInt());
+                mineral = System.Convert.ToInt64(body["mineral"].GetLong());
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = System.Convert.ToInt64(body["gas"].GetInt());
+                gas = System.Convert.ToInt64(body["gas"].GetLong());
             }
             // A slot the reply omits keeps its previous value; the defaults are 0 and empty.
             // Callers cannot tell an omitted slot from a real one.
@@ -56,9 +54,7 @@ public class ADVANCEDDRAWING : BASE
                 }
                 if (keys1.Contains("no"))
                 {
-                    // The value is cast to short before being stored in an int, so a number above
-                    // 32767 wraps around to a negative value.
-                    no1 = (short)body["slot1"]["no"].GetInt();
+                    no1 = body["slot1"]["no"].GetInt();
                 }
             }
             if (body.Keys.Contains("slot2"))
@@ -70,7 +66,7 @@ public class ADVANCEDDRAWING : BASE
                 }
                 if (keys2.Contains("no"))
                 {
-                    no2 = (short)body["slot2"]["no"].GetInt();
+                    no2 = body["slot2"]["no"].GetInt();
                 }
             }
             if (body.Keys.Contains("slot3"))
@@ -82,7 +78,7 @@ public class ADVANCEDDRAWING : BASE
                 }
                 if (keys3.Contains("no"))
                 {
-                    no3 = (short)body["slot3"]["no"].GetInt();
+                    no3 = body["slot3"]["no"].GetInt();
                 }
             }
         }

@@ -59,7 +59,7 @@ public abstract class BASE
 
     /// <summary>
     /// Parses the reply text as the body and hands it to parseBody. False when the text is not a
-    /// JSON object or parseBody throws; the reply is then dropped.
+    /// JSON object or parseBody throws; HttpProcess then shows the network error box.
     /// </summary>
     public bool fromJson(string json)
     {

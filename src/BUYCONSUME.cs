@@ -40,17 +40,15 @@ public class BUYCONSUME : BASE
             }
             if (body.Keys.Contains("mineral"))
             {
-                // These long counts are read through GetInt, so values beyond the int range do not
-                // carry through.
-                mineral = System.Convert.ToInt64(body["mineral"].GetInt());
+                mineral = System.Convert.ToInt64(body["mineral"].GetLong());
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = System.Convert.ToInt64(body["gas"].GetInt());
+                gas = System.Convert.ToInt64(body["gas"].GetLong());
             }
             if (body.Keys.Contains("magazine"))
             {
-                magazine = System.Convert.ToInt64(body["magazine"].GetInt());
+                magazine = System.Convert.ToInt64(body["magazine"].GetLong());
             }
         }
     }

@@ -43,11 +43,11 @@ public class BUYCUSTOM : BASE
             }
             if (body.Keys.Contains("mineral"))
             {
-                mineral = System.Convert.ToInt64(body["mineral"].GetInt());
+                mineral = System.Convert.ToInt64(body["mineral"].GetLong());
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = System.Convert.ToInt64(body["gas"].GetInt());
+                gas = System.Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }

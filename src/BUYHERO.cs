@@ -34,7 +34,7 @@ public class BUYHERO : BASE
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetInt());
+                gas = Convert.ToInt64(body["gas"].GetLong());
             }
         }
     }

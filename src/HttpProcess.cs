@@ -65,6 +65,7 @@ public class HttpProcess : MonoBehaviour
 		if (www.error != null)
 		{
 			this.mHttpEventDelegation.OnResponseError(www.error);
+			www.Dispose();
 		}
 		else
 		{
@@ -72,15 +73,18 @@ public class HttpProcess : MonoBehaviour
 			www.Dispose();
 			this.dispose = true;
 			Assembly assembly = Assembly.GetExecutingAssembly();
-			// The reply type is looked up by the namespace and name of the request's class. For a
-			// type in the global namespace the prefix becomes "." and the lookup is likely to
-			// return null. A null type would make CreateInstance throw.
-			Type type = assembly.GetType(NameSpace + "." + ClassName);
+			// The reply type is looked up by the namespace and name of the request's class; a type
+			// in the global namespace is looked up by its name alone.
+			Type type = assembly.GetType(string.IsNullOrEmpty(NameSpace) ? ClassName : NameSpace + "." + ClassName);
 			object obj = Activator.CreateInstance(type);
-			// Replies that fail to parse are dropped without raising the error dialog.
+			// A reply that fails to parse raises the same error dialog as a transport failure.
 			if (((BASE)obj).fromJson(tr))
 			{
 				this.mHttpEventDelegation.OnResponse(obj);
+			}
+			else
+			{
+				this.mHttpEventDelegation.OnResponseError(tr);
 			}
 		}
 		yield break;

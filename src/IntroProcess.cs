@@ -155,8 +155,10 @@ public class IntroProcess : MonoBehaviour
     {
         Delegation.Get().OnIntroPorgress(0.6f);
         Delegation.Get().OnIntroStep(LeanLocalization.GetTranslationText("Step-Login"));
-        // These are static events, and nothing here unsubscribes. Each call to DoLogin adds
-        // another handler, so a second call would trigger sign-in and LOGIN once per subscription.
+        // These are static events: a retry drops the handler an earlier call added, and
+        // OnDestroy drops them when the intro ends, so one token sends one LOGIN.
+        FirebaseMessaging.TokenReceived -= OnTokenReceived;
+        FirebaseMessaging.MessageReceived -= OnMessageReceived;
         FirebaseMessaging.TokenReceived += OnTokenReceived;
         FirebaseMessaging.MessageReceived += OnMessageReceived;
     }
@@ -215,6 +217,12 @@ public class IntroProcess : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+    }
+
+    void OnDestroy()
+    {
+        FirebaseMessaging.TokenReceived -= OnTokenReceived;
+        FirebaseMessaging.MessageReceived -= OnMessageReceived;
     }
 
     /// <summary>

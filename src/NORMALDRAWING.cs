@@ -38,11 +38,11 @@ public class NORMALDRAWING : BASE
         {
             if (body.Keys.Contains("mineral"))
             {
-                mineral = System.Convert.ToInt64(body["mineral"].GetInt());
+                mineral = System.Convert.ToInt64(body["mineral"].GetLong());
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = System.Convert.ToInt64(body["gas"].GetInt());
+                gas = System.Convert.ToInt64(body["gas"].GetLong());
             }
             // An omitted slot keeps 0 or empty from initialisation or from the previous parse.
             if (body.Keys.Contains("slot1"))
@@ -54,8 +54,7 @@ public class NORMALDRAWING : BASE
                 }
                 if (keys1.Contains("no"))
                 {
-                    // The short cast wraps slot numbers above 32767 to negative values.
-                    no1 = (short)body["slot1"]["no"].GetInt();
+                    no1 = body["slot1"]["no"].GetInt();
                 }
             }
             if (body.Keys.Contains("slot2"))
@@ -67,7 +66,7 @@ public class NORMALDRAWING : BASE
                 }
                 if (keys2.Contains("no"))
                 {
-                    no2 = (short)body["slot2"]["no"].GetInt();
+                    no2 = body["slot2"]["no"].GetInt();
                 }
             }
             if (body.Keys.Contains("slot3"))
@@ -79,7 +78,7 @@ public class NORMALDRAWING : BASE
                 }
                 if (keys3.Contains("no"))
                 {
-                    no3 = (short)body["slot3"]["no"].GetInt();
+                    no3 = body["slot3"]["no"].GetInt();
                 }
             }
         }

@@ -45,12 +45,10 @@ public class REWARDMISSION : BASE
 			{
 				no = body["no"].GetInt();
 			}
-			// Unlike REFRESHASSET, these resources arrive as JSON numbers and are read through
-			// GetInt, so values beyond the int range cannot pass through before the widening to
-			// long.
-			if(body.Keys.Contains("mineral")) mineral = Convert.ToInt64(body["mineral"].GetInt());
-			if(body.Keys.Contains("gas")) gas = Convert.ToInt64(body["gas"].GetInt());
-			if(body.Keys.Contains("magazine")) magazine = Convert.ToInt64(body["magazine"].GetInt());
+			// Unlike REFRESHASSET, these resources arrive as JSON numbers.
+			if(body.Keys.Contains("mineral")) mineral = Convert.ToInt64(body["mineral"].GetLong());
+			if(body.Keys.Contains("gas")) gas = Convert.ToInt64(body["gas"].GetLong());
+			if(body.Keys.Contains("magazine")) magazine = Convert.ToInt64(body["magazine"].GetLong());
 		}
 	}
 }

@@ -130,9 +130,17 @@ public class UINFO : BASE
 	public string other_uname = string.Empty;
 	public int other_score;
 
+	/// <summary>
+	/// The marine2 and tank speeds start at defaults that a reply without their stat block keeps.
+	/// </summary>
 	public UINFO()
 	{
-
+		_MARINE2_STAT._SP = 10;
+		_MARINE2_STAT._AS = 2.50f;
+		_MARINE2_STAT._AS = 1.00f;
+		_TANK_STAT._SP = 25;
+		_TANK_STAT._AS = 1.25f;
+		_TANK_STAT._AS = 1f;
 	}
 
 	/// <summary>
@@ -244,9 +252,6 @@ public class UINFO : BASE
 			}
 
 			//=== marine2 ===
-			_MARINE2_STAT._SP = 10;
-			_MARINE2_STAT._AS = 2.50f;
-			_MARINE2_STAT._AS = 1.00f;
 			// Same layout as the marine group, but without a rank key.
 			if (body.Keys.Contains("marine2"))
 			{
@@ -298,9 +303,6 @@ public class UINFO : BASE
 			}
 
 			//=== tank ===
-			_TANK_STAT._SP = 25;
-			_TANK_STAT._AS = 1.25f;
-			_TANK_STAT._AS = 1f;
 			if (body.Keys.Contains("tank"))
 			{
 				var tankGP = body["tank"].Keys;

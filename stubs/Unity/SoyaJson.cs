@@ -6,13 +6,13 @@ namespace SoyaJson
 {
     /// <summary>
     /// The value readers the scripts call on a JsonData. A value of another JSON type throws, so a
-    /// reply with a wrong type is dropped by BASE.fromJson.
+    /// reply with a wrong type fails BASE.fromJson.
     /// </summary>
     public static class JsonDataExtensions
     {
         /// <summary>
         /// A JSON integer as int. LitJson keeps integers past the int range as long; those are
-        /// narrowed, as the callers that widen the result again expect.
+        /// narrowed.
         /// </summary>
         public static int GetInt(this JsonData data)
         {
@@ -23,6 +23,18 @@ namespace SoyaJson
             if (data.IsLong)
             {
                 return unchecked((int)(long)data);
+            }
+            throw new InvalidCastException("JSON value is not an integer: " + data.ToJson());
+        }
+
+        /// <summary>
+        /// A JSON integer as long, for the balances that can pass the int range.
+        /// </summary>
+        public static long GetLong(this JsonData data)
+        {
+            if (data.IsInt || data.IsLong)
+            {
+                return (long)data;
             }
             throw new InvalidCastException("JSON value is not an integer: " + data.ToJson());
         }
