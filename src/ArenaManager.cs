@@ -473,7 +473,7 @@ public class ArenaManager : MonoBehaviour
 
     public void SetMyHpText(float value)
     {
-        _MYHP.text = string.Format("{0:#}", value);
+        _MYHP.text = string.Format("{0:0}", value);
     }
 
     public void SetOtherHpbarMaxValue(float value)
@@ -490,7 +490,7 @@ public class ArenaManager : MonoBehaviour
 
     public void SetOtherHpText(float value)
     {
-        _OTHERHP.text = string.Format("{0:#}", value);
+        _OTHERHP.text = string.Format("{0:0}", value);
     }
 
     public void AutoBattleStart()

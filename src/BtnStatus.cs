@@ -89,7 +89,7 @@ public class BtnStatus : MonoBehaviour {
                             int consume_price = lDBStoreConsume._PRICE_GAS;
                             if (GameManager.Instance.PayableForGas(consume_price))
                             {
-                                LocalDB.Instance.STATUS_STORE_CONSUME = true;
+                                LocalDB.Instance.STATUS_STORE_CONSUME = status_new = true;
                                 break;
                             }
                         }
@@ -595,8 +595,8 @@ public class BtnStatus : MonoBehaviour {
                             if (level <= lDBTarget._REQUIRE_LEVEL)
                             {
                                 LocalDB.Instance.STATUS_UPGRADE_TARGET = status_new = true;
+                                break;
                             }
-                            break;
                         }
 
                     }

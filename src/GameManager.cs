@@ -154,6 +154,10 @@ public class GameManager : MonoBehaviour
 				// example, 2 s with 30 gives 2 × 0.70 = 1.4 s.
 				_RELOAD.Initialize(weapon._RELOAD_TIME*((100-item._DECELERATION)/100f));
 			}
+			else
+			{
+				_RELOAD.Initialize(weapon._RELOAD_TIME);
+			}
 		}
 		else
 		{
@@ -369,6 +373,13 @@ public class GameManager : MonoBehaviour
 		// Play time keeps accumulating during reloads.
 		LocalDB.Instance._RUNTIME.PlayTime(Time.deltaTime);
 
+		// An empty magazine starts the reload before the tap is read, so a tap in that frame
+		// counts as a reload touch.
+		if(BulletItems.Count <= 0)
+		{
+			Reload();
+		}
+
 		// While reloading, a tap fires nothing; it counts as a reload touch and shortens the
 		// cooldown. Only touch 0 is read, and only when its phase is Ended, so each lifted finger
 		// counts once.
@@ -389,12 +400,6 @@ public class GameManager : MonoBehaviour
 		}
 		else
 		{
-			// Reload() sets Reloading, but the tap check below still runs in this same frame.
-			if(BulletItems.Count <= 0)
-			{
-				Reload();
-			}
-
 			int touchCount = Input.touchCount;
 
 			if (touchCount > 0)

@@ -9,13 +9,18 @@ public class HelpSetting : MonoBehaviour {
     public Text _VER;
 
     /// <summary>
-    /// The bug report reply is handled by OnREPORTBUG, which is subscribed here on wake.
+    /// The bug report reply is handled by OnREPORTBUG, which is subscribed here on wake and
+    /// dropped on destroy.
     /// </summary>
     void Awake () {
         _UID.text = LocalDB.Instance._UID;
         _VER.text = string.Format("ver.{0}", Application.version);
 
         Delegation.Get().OnREPORTBUG += OnREPORTBUG;
+    }
+
+    void OnDestroy () {
+        Delegation.Get().OnREPORTBUG -= OnREPORTBUG;
     }
 
     void Start () {

@@ -19,16 +19,24 @@ public class LDBSkill : ScriptableObject
     public LDBSkillItem[] _SKILLITEMS;
 
     /// <summary>
-    /// Adds level-1 to the first item's duration. Calling it twice adds twice: from 10 at level 3,
-    /// the first call gives 12.
+    /// The first item's duration as the asset held it before the first Init; -1 until then.
+    /// </summary>
+    [HideInInspector]
+    public int _BASE_DURATION = -1;
+
+    /// <summary>
+    /// Sets the first item's duration to its base plus level-1: from 10 at level 3, 12, however
+    /// often it is called.
     /// </summary>
     public void Init(int level)
     {
         _LEVEL = level;
 
-        // This changes the asset's data in place, so in the editor the change persists in the
-        // asset.
-        _SKILLITEMS[0]._DURATION += _LEVEL - 1;
+        if (_BASE_DURATION < 0)
+        {
+            _BASE_DURATION = _SKILLITEMS[0]._DURATION;
+        }
+        _SKILLITEMS[0]._DURATION = _BASE_DURATION + _LEVEL - 1;
     }
 
     /// <summary>

@@ -60,15 +60,15 @@ public class MailMailItem : MonoBehaviour
 				break;
 		}
 		_TXT_REGDATE.text = regdate;
-		if(reward_item.Equals("GAS"))
+		if("GAS".Equals(reward_item))
 		{
 			_ITEM_IMAGE.sprite = _ITEM_GAS;
 		}
-		if(reward_item.Equals("MINERAL"))
+		if("MINERAL".Equals(reward_item))
 		{
 			_ITEM_IMAGE.sprite = _ITEM_MINERAL;
 		}
-		if(reward_item.Equals("MAGAZINE"))
+		if("MAGAZINE".Equals(reward_item))
 		{
 			_ITEM_IMAGE.sprite = _ITEM_MAGAZINE;
 		}

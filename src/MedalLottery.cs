@@ -37,10 +37,15 @@ public class MedalLottery : MonoBehaviour
         _TXT_NORMAL_DRAWING_COST.text = string.Format("{0:#,##0}", _MEDAL_NORMAL_DRAWING_COST);
         _TXT_ADVANCED_DRAWING_COST.text = string.Format("{0:#,##0}", _MEDAL_ADVANCED_DRAWING_COST);
 
-        // The handlers are added in Awake and never removed here, so the delegate keeps a
-        // reference to this component.
+        // The handlers are added in Awake and removed in OnDestroy.
         Delegation.Get().OnNORMALDRAWING += OnNORMALDRAWING;
         Delegation.Get().OnADVANCEDDRAWING += OnADVANCEDDRAWING;
+    }
+
+    void OnDestroy()
+    {
+        Delegation.Get().OnNORMALDRAWING -= OnNORMALDRAWING;
+        Delegation.Get().OnADVANCEDDRAWING -= OnADVANCEDDRAWING;
     }
 
     void Start()
@@ -92,14 +97,14 @@ public class MedalLottery : MonoBehaviour
     }
 
     /// <summary>
-    /// Clicking while unaffordable opens the shop prompt, but the boards are still reset and the
-    /// payment is attempted anyway.
+    /// Clicking while unaffordable opens the shop prompt and leaves the boards as they are.
     /// </summary>
     public void NomalDrawing()
     {
         if (!_possible1)
         {
             GlobalVariables.ShowMeTheMoney();
+            return;
         }
 
         // Reset all three boards before the request so that any pending rewards from the last draw
@@ -129,6 +134,7 @@ public class MedalLottery : MonoBehaviour
         if (!_possible2)
         {
             GlobalVariables.ShowMeTheMoney();
+            return;
         }
 
         _MEDALBOARD1.Ready();

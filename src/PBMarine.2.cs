@@ -126,9 +126,11 @@ public class PbMarineItem : MonoBehaviour
         // _possible can lag a funds change by up to _DELAY; the pay call below still decides.
         if (_possible)
         {
-            _show = false;
             if (GameManager.Instance.PayForGasAndMineral(_mineral_cost, _gas_cost))
             {
+                // Cleared once paid, so a repeated click returns early; a failed payment
+                // leaves the row buyable.
+                _show = false;
                 LocalDB.Instance._MARINE._NO_CUSTOM++;
                 BUYCUSTOM buycustom = new BUYCUSTOM();
                 // Kind code 1 marks a marine unlock for the server, sent with the new _NO_CUSTOM

@@ -129,11 +129,11 @@ public class PbMarine2Item : MonoBehaviour
         if (!_show) return;
         if (_possible)
         {
-            // Cleared before paying so a second tap returns at the top, and Update switches the
-            // label to unopened.
-            _show = false;
             if (GameManager.Instance.PayForGasAndMineral(_mineral_cost, _gas_cost))
             {
+                // Cleared once paid, so a repeated click returns early; a failed payment
+                // leaves the row buyable.
+                _show = false;
                 // Bumped before the request so the server gets the new count: 3 becomes 4 and 4 is
                 // sent.
                 LocalDB.Instance._MARINE2._NO_CUSTOM++;

@@ -121,10 +121,11 @@ public class PbTankItem : MonoBehaviour
         if (!_show) return;
         if (_possible)
         {
-            // Set before the pay call so repeated taps fall through the first check.
-            _show = false;
             if (GameManager.Instance.PayForGasAndMineral(_mineral_cost, _gas_cost))
             {
+                // Cleared once paid, so a repeated click returns early; a failed payment
+                // leaves the row buyable.
+                _show = false;
                 // The new tank count is what gets sent: 2 becomes 3 and 3 goes to the server.
                 LocalDB.Instance._TANK._NO_CUSTOM++;
                 BUYCUSTOM buycustom = new BUYCUSTOM();

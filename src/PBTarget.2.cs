@@ -131,9 +131,11 @@ public class PbTargetItem : MonoBehaviour
         if (!_show) return;
         if (_possible)
         {
-            _show = false;
             if (GameManager.Instance.PayForMineral(_mineral_cost))
             {
+                // Cleared once paid, so a repeated click returns early; a failed payment
+                // leaves the row buyable.
+                _show = false;
                 // Bumped before the request so the server receives the new count.
                 LocalDB.Instance._TARGET._NO_CUSTOM++;
                 BUYCUSTOM buytarget = new BUYCUSTOM();

@@ -120,10 +120,11 @@ public class PbWeaponItem : MonoBehaviour
         if (!_show) return;
         if (_possible)
         {
-            // Cleared before paying so a repeat tap returns early.
-            _show = false;
             if (GameManager.Instance.PayForGasAndMineral(_mineral_cost, _gas_cost))
             {
+                // Cleared once paid, so a repeated click returns early; a failed payment
+                // leaves the row buyable.
+                _show = false;
                 // The weapon count lives on _MARINE; the incremented value is sent, so 2 becomes 3
                 // and 3 goes out.
                 LocalDB.Instance._MARINE._NO_WEAPON++;

@@ -116,9 +116,11 @@ public class PbBulletItem : MonoBehaviour
 		}
 		if(_possible == true)
 		{
-			_show = false;
 			if(GameManager.Instance.PayForGasAndMineral(_mineral_cost, _gas_cost) == true)
 			{
+				// Cleared once paid, so a repeated click returns early; a failed payment
+				// leaves the row buyable.
+				_show = false;
 				LocalDB.Instance._BULLET._NO_CUSTOM += 1;
 				BUYCUSTOM req = new BUYCUSTOM();
 				req.custom_type = 5;

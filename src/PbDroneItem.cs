@@ -153,11 +153,11 @@ public class PbDroneItem : MonoBehaviour
         }
         if (_possible)
         {
-            // Cleared before paying so a repeated click returns early. Only Initialize sets it
-            // again.
-            _show = false;
             if (GameManager.Instance.PayForGasAndMineral(_mineral_cost, _gas_cost))
             {
+                // Cleared once paid, so a repeated click returns early; a failed payment
+                // leaves the row buyable.
+                _show = false;
                 // Incremented before the request is built, so the server receives the new count.
                 LocalDB.Instance._DRONE._NO_CUSTOM++;
                 BUYCUSTOM buyCustom = new BUYCUSTOM();

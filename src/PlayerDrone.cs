@@ -38,7 +38,8 @@ public class PlayerDrone : MonoBehaviour
         RectTransform rectTransformUnt = _DRONE.GetComponent<RectTransform>();
         rectTransformUnt.localPosition = new Vector2(-300, 50);
 
-        // An index of -1 marks an empty slot; that slot's Image keeps its previous sprite.
+        // An index of -1 marks an empty slot, which shows no image, not the accessory it held before.
+        _NECKLACE.sprite = _EARRNG1.sprite = _EARRNG2.sprite = _RING1.sprite = _RING2.sprite = null;
         if (LocalDB.Instance._DRONE._NO_NECKLACE != -1)
         {
             LDBNecklace ldbNecklace = LocalDB.Instance._NECKLACES[LocalDB.Instance._DRONE._NO_NECKLACE];

@@ -50,6 +50,9 @@ public class PlayerFlag1 : MonoBehaviour
         _rectTrasnfrom.localPosition = new Vector2(-325, -20.0f);
         _rectTrasnfrom.localScale = new Vector2(0.8f, 0.8f);
 
+        // An empty slot shows no image, not the accessory it held before.
+        _NECKLACE.sprite = _EARRNG1.sprite = _EARRNG2.sprite = _RING1.sprite = _RING2.sprite = null;
+
         // 목걸이
         if (LocalDB.Instance._FLAG1._NO_NECKLACE != -1)
         {

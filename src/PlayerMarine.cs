@@ -47,6 +47,9 @@ public class PlayerMarine : MonoBehaviour
         // panels initialise before positioning.
         _MARINE.Initialize(false);
 
+        // An empty slot shows no image, not the accessory it held before.
+        _NECKLACE.sprite = _EARRNG1.sprite = _EARRNG2.sprite = _RING1.sprite = _RING2.sprite = null;
+
         // 목걸이
         if( LocalDB.Instance._MARINE._NO_NECKLACE != -1 )
         {

@@ -48,6 +48,9 @@ public class PlayerMarine2 : MonoBehaviour
         // Called after the model has been positioned, as in PlayerMarine.
         _MARINE2.Initialize( false, false );
 
+        // An empty slot shows no image, not the accessory it held before.
+        _NECKLACE.sprite = _EARRNG1.sprite = _EARRNG2.sprite = _RING1.sprite = _RING2.sprite = null;
+
         // 목걸이
         if( LocalDB.Instance._MARINE2._NO_NECKLACE != -1 )
         {

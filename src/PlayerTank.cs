@@ -48,7 +48,8 @@ public class PlayerTank : MonoBehaviour {
         rectTank.localScale = new Vector2( 0.5f, 0.5f );
 
         // An index of -1 means the slot is empty; any other value indexes straight into the
-        // LocalDB array. An empty slot leaves the previous sprite on the Image.
+        // LocalDB array. An empty slot shows no image, not the accessory it held before.
+        _NECKLACE.sprite = _EARRNG1.sprite = _EARRNG2.sprite = _RING1.sprite = _RING2.sprite = null;
         if( LocalDB.Instance._TANK._NO_NECKLACE != -1 ) {
             LDBNecklace necklace = LocalDB.Instance._NECKLACES[LocalDB.Instance._TANK._NO_NECKLACE];
             _NECKLACE.sprite = necklace._IMAGE;

@@ -128,6 +128,11 @@ public class EventTests
             Assert.Empty(play.Me.Mails);
             Assert.Equal(10250, LocalDB.Instance._GAS);
             play.Until(() => mail._MAILLIST.ListItems.Count == 1 && mail._MAILLIST.ListItems[0]._TXT_SUBJECT.text == "No mail.");
+
+            // A mail the server sends without a reward item still fills its row.
+            row = mail._MAILLIST.ListItems[0];
+            row.Initialize(mail, "m9", 0, "2026-12-13 10:00", null, 5);
+            Assert.Equal("x 5", row._TXT_ITEM_COUNT.text);
         }
     }
 }

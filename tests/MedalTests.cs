@@ -65,6 +65,9 @@ public class MedalTests
         using (Play play = Play.WithServer())
         {
             play.ToMain("Neo");
+            // Main loaded a second time: only the new screen counts each draw.
+            Engine.LoadScene("Main");
+            play.Frames(2);
             GameServer.Player server = play.Server.FindPlayer(Player);
             MedalLottery lottery = UnityEngine.Object.FindObjectOfType<MedalLottery>();
             MedalBoard[] boards = { lottery._MEDALBOARD1, lottery._MEDALBOARD2, lottery._MEDALBOARD3 };
@@ -78,12 +81,6 @@ public class MedalTests
             Assert.Equal(3, ServerMedals(server));
             Assert.All(boards, b => Assert.Contains(" Medal of ", b._NAME.text));
 
-            // Not enough mineral: the toast, and no draw is sent (checked at the end).
-            LocalDB.Instance._MINERAL = 5000;
-            play.Frames(20);
-            lottery.NomalDrawing();
-            Assert.Equal("Not enough resources.", UIManager.Current.message);
-
             // Advanced draw with every medal at its maximum: 100 gas, and each board pays gas by grade.
             foreach (LDBMedal medal in Medals())
             {
@@ -91,7 +88,15 @@ public class MedalTests
             }
             lottery.AdvancedDrawing();
             play.Until(() => boards[2].GetComponent<Animator>().state == "Drawing");
-            play.Frames(40);
+
+            // Not enough mineral before those boards pay: the toast, the boards keep their draw, and
+            // no draw is sent (checked at the end).
+            LocalDB.Instance._MINERAL = 5000;
+            play.Frames(20);
+            lottery.NomalDrawing();
+            Assert.Equal("Not enough resources.", UIManager.Current.message);
+            Assert.All(boards, b => Assert.Equal("Drawing", b.GetComponent<Animator>().state));
+            play.Frames(20);
             int paid = boards.Sum(b => new Dictionary<string, int> { ["Bronze"] = 10, ["Silver"] = 50, ["Gold"] = 100 }[b._NAME.text.Split(' ')[0]]);
             Assert.Equal(20 * 22 + 50 * 22 + 80 * 22, Medals().Sum(m => m._HAVE_COUNT));
             UIManager.SendGameEvent("RefreshAsset");

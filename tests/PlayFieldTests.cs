@@ -116,6 +116,30 @@ public class PlayFieldTests
             Assert.Equal(0, Live("Reload"));
             Tap(play, 1);
             Assert.Equal(9, gm.BulletItems.Count);
+
+            // Auto-fire at a level past its items empties the magazine: the full 3 s reload.
+            LocalDB.Instance._SKILLS[(int)SkillType.AutoFire]._LEVEL = LocalDB.Instance._SKILLS[(int)SkillType.AutoFire]._SKILLITEMS.Length + 1;
+            gm._SKILLS[(int)SkillType.AutoFire]._DOING = true;
+            play.Until(() => Live("Reload") == 1);
+            start = Time.time;
+            play.Until(() => Live("Reload") == 0);
+            Assert.InRange(Time.time - start, 2.9f, 3.1f);
+        }
+    }
+
+    [Fact]
+    public void SkillDurationsStayWhenTheProfileLoadsAgain()
+    {
+        using (Play play = Play.WithServer())
+        {
+            ToMainWith(play, p => p.SetInt("skill", "level_0", 3));
+            Assert.Equal(12, LocalDB.Instance._SKILLS[0].GetFirstSkillDuration());
+
+            // A second profile load, as the retry after a network error makes, brings Main back.
+            GameManager before = GameManager.Instance;
+            HttpProcess.Get().Request(new UINFO());
+            play.Until(() => GameManager.Instance != null && GameManager.Instance != before);
+            Assert.Equal(12, LocalDB.Instance._SKILLS[0].GetFirstSkillDuration());
         }
     }
 

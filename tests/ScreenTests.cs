@@ -20,6 +20,8 @@ public class ScreenTests
             player.SetInt("marine.equipment", "no_ring2", 2);
             player.SetInt("tank", "has_tank", 1);
             player.SetInt("tank", "tank_level", 3);
+            player.SetInt("flag2", "has_flag2", 1);
+            player.SetInt("flag2.equipment", "no_ring1", 0);
             using (Play again = new Play(play.Server.Url))
             {
                 again.Until(() => Engine.CurrentScene == "Main" && GameManager.Instance != null);
@@ -32,6 +34,20 @@ public class ScreenTests
                 Assert.Equal(22, marine._STATLIST.ListItems.Count);
                 Assert.Equal("HP", marine._STATLIST.ListItems[0]._LABEL.text);
                 Assert.StartsWith("<color=#FFD700>1000</color>", marine._STATLIST.ListItems[0]._VALUE.text);
+
+                // A slot emptied since the last Initialize shows no accessory.
+                PlayerFlag2 flag2 = Object.FindObjectOfType<PlayerFlag2>();
+                flag2.Initialize();
+                Assert.Equal("Ring-Bronze", flag2._RING1.sprite.name);
+                LocalDB.Instance._MARINE._NO_NECKLACE = -1;
+                LocalDB.Instance._FLAG2._NO_RING1 = -1;
+                marine.Release();
+                marine.Initialize();
+                flag2.Release();
+                flag2.Initialize();
+                Assert.Null(marine._NECKLACE.sprite);
+                Assert.Equal("Ring-Gold", marine._RING2.sprite.name);
+                Assert.Null(flag2._RING1.sprite);
 
                 PlayerTank tank = Object.FindObjectOfType<PlayerTank>();
                 tank.Initialize();
@@ -141,6 +157,9 @@ public class ScreenTests
         using (Play play = Play.WithServer())
         {
             play.ToMain("Neo");
+            // Main loaded a second time: the first screen's handler is gone with it.
+            Engine.LoadScene("Main");
+            play.Frames(2);
             HelpSetting help = Object.FindObjectOfType<HelpSetting>();
             help._CONTENTS.text = "too short";
             help.Report();
@@ -153,6 +172,8 @@ public class ScreenTests
             Assert.Equal(string.Empty, help._CONTENTS.text);
             Assert.Single(play.Server.Reports);
             Assert.EndsWith("Mari: The target does not drop chests.", play.Server.Reports[0]);
+            play.Settle();
+            Assert.Single(UIManager.History, n => n.message == "Thank you. Your report has been sent.");
 
             List<string> log = new List<string>();
             Action<string> output = Debug.Output;
