@@ -16,15 +16,7 @@ namespace SoyaJson
         /// </summary>
         public static int GetInt(this JsonData data)
         {
-            if (data.IsInt)
-            {
-                return (int)data;
-            }
-            if (data.IsLong)
-            {
-                return unchecked((int)(long)data);
-            }
-            throw new InvalidCastException("JSON value is not an integer: " + data.ToJson());
+            return unchecked((int)data.GetLong());
         }
 
         /// <summary>
