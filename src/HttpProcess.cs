@@ -65,7 +65,6 @@ public class HttpProcess : MonoBehaviour
 		if (www.error != null)
 		{
 			this.mHttpEventDelegation.OnResponseError(www.error);
-			www.Dispose();
 		}
 		else
 		{
