@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using SoyaJson;
+using LitJson;
 
 /// <summary>
 /// Request and reply for a bullet upgrade. The same object is sent and then filled from the reply,

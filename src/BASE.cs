@@ -1,4 +1,5 @@
 using System;
+using LitJson;
 
 /// <summary>
 /// Base class of every command class. HttpProcess fills the envelope fields and posts toJson();

@@ -1,4 +1,4 @@
-using SoyaJson;
+using LitJson;
 using System.Text;
 using System;
 /// <summary>

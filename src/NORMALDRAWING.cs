@@ -1,4 +1,4 @@
-using SoyaJson;
+using LitJson;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using SoyaJson;
+using LitJson;
 using System.Text;
 
 public class REFRESHASSET : BASE

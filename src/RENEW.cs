@@ -1,5 +1,5 @@
 using UnityEngine;
-using SoyaJson;
+using LitJson;
 using System.Text;
 
 public class RENEW : BASE

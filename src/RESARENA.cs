@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SoyaJson;
+using LitJson;
 using System.Text;
 
 public class RESARENA : BASE

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using SoyaJson;
+using LitJson;
 
 /// <summary>
 /// Player profile filled from the server's answer. Every field keeps its initial or previous value

@@ -1,8 +1,8 @@
-// Stands in for the SoyaJson plug-in: its JsonData readers, handing on to LitJson's JsonData.
+// Stands in for the JsonData value readers GetInt/GetLong/GetString that the game's copy of LitJson
+// exposes publicly and that the LitJson package keeps behind IJsonWrapper.
 using System;
-using LitJson;
 
-namespace SoyaJson
+namespace LitJson
 {
     /// <summary>
     /// The value readers the scripts call on a JsonData. A value of another JSON type throws, so a
