@@ -37,11 +37,11 @@ public sealed class Delegation
 	{
 	};
 
-	public Action<float> OnIntroPorgress = delegate(float value)
+	public Action<float> OnIntroProgress = delegate(float value)
 	{
 	};
 
-	public Action OnIntroPorgressReset = delegate()
+	public Action OnIntroProgressReset = delegate()
 	{
 	};
 

@@ -15,7 +15,7 @@ public class IntroProcess : MonoBehaviour
     public Text _ERRORMSG;
 
     private bool bAMS = false;
-    private bool bVERCHk = false;
+    private bool bVERCHK = false;
 
     /// <summary>
     /// Handlers must be subscribed before ConfirmationProcess is invoked on the last line, or the
@@ -81,7 +81,7 @@ public class IntroProcess : MonoBehaviour
 
     private void ConfirmationProcess()
     {
-        Delegation.Get().OnIntroPorgress(0.2f);
+        Delegation.Get().OnIntroProgress(0.2f);
         bAMS = true;
         AMS request = new AMS();
         HttpProcess.Get().Request(request, "https://api.game.example:843/api", true);
@@ -103,11 +103,11 @@ public class IntroProcess : MonoBehaviour
         {
             // Resets the bar before setting 0.4 so the step text from a previous attempt is
             // cleared when retrying after maintenance.
-            Delegation.Get().OnIntroPorgressReset();
-            Delegation.Get().OnIntroPorgress(0.4f);
+            Delegation.Get().OnIntroProgressReset();
+            Delegation.Get().OnIntroProgress(0.4f);
             Delegation.Get().OnIntroStep(LeanLocalization.GetTranslationText("Step-Version"));
 
-            bVERCHk = true;
+            bVERCHK = true;
             VERCHK request = new VERCHK();
             HttpProcess.Get().Request(request, "https://api.game.example:843/api", true);
         }
@@ -132,7 +132,7 @@ public class IntroProcess : MonoBehaviour
     /// </summary>
     private void OnVERCHK(VERCHK verchk)
     {
-        bVERCHk = false;
+        bVERCHK = false;
         if (verchk.major.ToLower().Equals("y"))
         {
             Delegation.Get().DoMajorUpdate(verchk.murl);
@@ -153,7 +153,7 @@ public class IntroProcess : MonoBehaviour
     /// </summary>
     private void DoLogin()
     {
-        Delegation.Get().OnIntroPorgress(0.6f);
+        Delegation.Get().OnIntroProgress(0.6f);
         Delegation.Get().OnIntroStep(LeanLocalization.GetTranslationText("Step-Login"));
         // These are static events: a retry drops the handler an earlier call added, and
         // OnDestroy drops them when the intro ends, so one token sends one LOGIN.
@@ -165,7 +165,7 @@ public class IntroProcess : MonoBehaviour
 
     private void OnLOGIN(LOGIN login)
     {
-        Delegation.Get().OnIntroPorgress(0.8f);
+        Delegation.Get().OnIntroProgress(0.8f);
         Delegation.Get().OnIntroStep(LeanLocalization.GetTranslationText("Step-Userinfo"));
         UINFO request = new UINFO();
         HttpProcess.Get().Request(request, "https://api.game.example:843/api", true);

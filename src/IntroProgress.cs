@@ -16,8 +16,8 @@ public class IntroProgress : MonoBehaviour
     public void Initialize()
     {
         Delegation.Get().OnIntroStep += OnIntroStep;
-        Delegation.Get().OnIntroPorgress += OnIntroPorgress;
-        Delegation.Get().OnIntroPorgressReset += OnIntroPorgressReset;
+        Delegation.Get().OnIntroProgress += OnIntroProgress;
+        Delegation.Get().OnIntroProgressReset += OnIntroProgressReset;
 
 		Version.text = string.Format ("Ver.{0}",Application.version);
     }
@@ -34,7 +34,7 @@ public class IntroProgress : MonoBehaviour
     /// progress is a fraction from 0 to 1 for fillAmount. The percentage is truncated, not rounded,
     /// so 0.8 displays as 80%.
     /// </summary>
-    public void OnIntroPorgress(float progress)
+    public void OnIntroProgress(float progress)
     {
         if (Progress != null)
         {
@@ -51,7 +51,7 @@ public class IntroProgress : MonoBehaviour
     /// Clears the step text, bar and percentage. It is used before the version check so each
     /// attempt starts from 0%.
     /// </summary>
-    public void OnIntroPorgressReset()
+    public void OnIntroProgressReset()
     {
         if (StepText != null)
         {

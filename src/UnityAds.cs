@@ -49,7 +49,7 @@ public class UnityAds : MonoBehaviour
     {
         if (Advertisement.IsReady(video_id))
         {
-            ShowOptions options = new ShowOptions { resultCallback = HandleShowResultNoraml };
+            ShowOptions options = new ShowOptions { resultCallback = HandleShowResultNormal };
             Advertisement.Show(video_id, options);
         }
     }
@@ -105,7 +105,7 @@ public class UnityAds : MonoBehaviour
         }
     }
 
-    private void HandleShowResultNoraml(ShowResult result)
+    private void HandleShowResultNormal(ShowResult result)
     {
         switch (result)
         {
