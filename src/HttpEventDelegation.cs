@@ -161,10 +161,10 @@ public class HttpEventDelegation
 			}
 			if (typeName == "UPGRADEMARINE2")
 			{
-				UPGRADEMARINE2 UPGRADEMARINE = tr as UPGRADEMARINE2;
-				if (UPGRADEMARINE.noError)
+				UPGRADEMARINE2 UPGRADEMARINE2 = tr as UPGRADEMARINE2;
+				if (UPGRADEMARINE2.noError)
 				{
-					Delegation.Get().OnUPGRADEMARINE2(UPGRADEMARINE);
+					Delegation.Get().OnUPGRADEMARINE2(UPGRADEMARINE2);
 				}
 				return;
 			}
@@ -188,10 +188,10 @@ public class HttpEventDelegation
 			}
 			if (typeName == "UPGRADEFLAG1")
 			{
-				UPGRADEFLAG1 UPGRADEFLAG = tr as UPGRADEFLAG1;
-				if (UPGRADEFLAG.noError)
+				UPGRADEFLAG1 UPGRADEFLAG1 = tr as UPGRADEFLAG1;
+				if (UPGRADEFLAG1.noError)
 				{
-					Delegation.Get().OnUPGRADEFLAG1(UPGRADEFLAG);
+					Delegation.Get().OnUPGRADEFLAG1(UPGRADEFLAG1);
 				}
 				return;
 			}
