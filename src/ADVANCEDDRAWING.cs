@@ -37,11 +37,11 @@ public class ADVANCEDDRAWING : BASE
         {
             if (body.Keys.Contains("mineral"))
             {
-                mineral = System.Convert.ToInt64(body["mineral"].GetLong());
+                mineral = body["mineral"].GetLong();
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = System.Convert.ToInt64(body["gas"].GetLong());
+                gas = body["gas"].GetLong();
             }
             // A slot the reply omits keeps its previous value; the defaults are 0 and empty.
             // Callers cannot tell an omitted slot from a real one.

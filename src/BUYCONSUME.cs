@@ -40,15 +40,15 @@ public class BUYCONSUME : BASE
             }
             if (body.Keys.Contains("mineral"))
             {
-                mineral = System.Convert.ToInt64(body["mineral"].GetLong());
+                mineral = body["mineral"].GetLong();
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = System.Convert.ToInt64(body["gas"].GetLong());
+                gas = body["gas"].GetLong();
             }
             if (body.Keys.Contains("magazine"))
             {
-                magazine = System.Convert.ToInt64(body["magazine"].GetLong());
+                magazine = body["magazine"].GetLong();
             }
         }
     }

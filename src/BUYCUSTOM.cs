@@ -43,11 +43,11 @@ public class BUYCUSTOM : BASE
             }
             if (body.Keys.Contains("mineral"))
             {
-                mineral = System.Convert.ToInt64(body["mineral"].GetLong());
+                mineral = body["mineral"].GetLong();
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = System.Convert.ToInt64(body["gas"].GetLong());
+                gas = body["gas"].GetLong();
             }
         }
     }

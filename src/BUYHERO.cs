@@ -1,5 +1,4 @@
 using LitJson;
-using System;
 using System.Text;
 
 /// <summary>
@@ -34,7 +33,7 @@ public class BUYHERO : BASE
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetLong());
+                gas = body["gas"].GetLong();
             }
         }
     }

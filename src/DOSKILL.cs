@@ -1,6 +1,5 @@
 using LitJson;
 using System.Text;
-using System;
 /// <summary>
 /// Skill use. Sends the skill type and gas. The reply may update both, and omitted keys keep their
 /// sent values.
@@ -34,7 +33,7 @@ public class DOSKILL : BASE
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetLong());
+                gas = body["gas"].GetLong();
             }
         }
     }

@@ -59,11 +59,11 @@ public class IAP : BASE
         {
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetLong());
+                gas = body["gas"].GetLong();
             }
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetLong());
+                mineral = body["mineral"].GetLong();
             }
             if (body.Keys.Contains("marine2"))
             {

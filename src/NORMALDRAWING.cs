@@ -38,11 +38,11 @@ public class NORMALDRAWING : BASE
         {
             if (body.Keys.Contains("mineral"))
             {
-                mineral = System.Convert.ToInt64(body["mineral"].GetLong());
+                mineral = body["mineral"].GetLong();
             }
             if (body.Keys.Contains("gas"))
             {
-                gas = System.Convert.ToInt64(body["gas"].GetLong());
+                gas = body["gas"].GetLong();
             }
             // An omitted slot keeps 0 or empty from initialisation or from the previous parse.
             if (body.Keys.Contains("slot1"))

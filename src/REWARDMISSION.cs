@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using LitJson;
 using System.Text;
 
@@ -46,9 +45,9 @@ public class REWARDMISSION : BASE
 				no = body["no"].GetInt();
 			}
 			// Unlike REFRESHASSET, these resources arrive as JSON numbers.
-			if(body.Keys.Contains("mineral")) mineral = Convert.ToInt64(body["mineral"].GetLong());
-			if(body.Keys.Contains("gas")) gas = Convert.ToInt64(body["gas"].GetLong());
-			if(body.Keys.Contains("magazine")) magazine = Convert.ToInt64(body["magazine"].GetLong());
+			if(body.Keys.Contains("mineral")) mineral = body["mineral"].GetLong();
+			if(body.Keys.Contains("gas")) gas = body["gas"].GetLong();
+			if(body.Keys.Contains("magazine")) magazine = body["magazine"].GetLong();
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Text;
 using LitJson;
 
@@ -64,17 +63,17 @@ public class UPGRADEMARINE : BASE
         {
             if (body.Keys.Contains("level"))
             {
-                level = (int)body["level"].GetInt();
+                level = body["level"].GetInt();
             }
 
             if (body.Keys.Contains("mineral"))
             {
-                mineral = Convert.ToInt64(body["mineral"].GetLong());
+                mineral = body["mineral"].GetLong();
             }
 
             if (body.Keys.Contains("gas"))
             {
-                gas = Convert.ToInt64(body["gas"].GetLong());
+                gas = body["gas"].GetLong();
             }
         }
     }
