@@ -62,7 +62,7 @@ public class UnityAds : MonoBehaviour
         switch (result)
         {
             case ShowResult.Finished:
-                LDBSkill skill = LocalDB.Instance._SKILLS[5];
+                LDBSkill skill = LocalDB.Instance._SKILLS[(int)SkillType.AutoFire];
                 LDBSkillItem skillItem = skill.GetSkillItem();
                 if (skillItem != null)
                 {
@@ -94,7 +94,7 @@ public class UnityAds : MonoBehaviour
                 }
 
                 // The reward is granted even when the skill item is missing.
-                GameManager.Instance.DoRewardSkill(5);
+                GameManager.Instance.DoRewardSkill((int)SkillType.AutoFire);
 
                 break;
             case ShowResult.Skipped:
