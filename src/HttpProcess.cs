@@ -57,10 +57,10 @@ public class HttpProcess : MonoBehaviour
 
 	private IEnumerator Request(string url, string NameSpace, string ClassName, string data)
 	{
-		Dictionary<string, string> dic = new Dictionary<string, string>();
-		dic.Add("Content-Type", "application/json");
+		Dictionary<string, string> headers = new Dictionary<string, string>();
+		headers.Add("Content-Type", "application/json");
 		// The body is posted as UTF-8 JSON. WWW switches to POST because a body is supplied.
-		WWW www = new WWW(url, Encoding.UTF8.GetBytes(data), dic);
+		WWW www = new WWW(url, Encoding.UTF8.GetBytes(data), headers);
 		yield return www;
 		if (www.error != null)
 		{
@@ -68,22 +68,22 @@ public class HttpProcess : MonoBehaviour
 		}
 		else
 		{
-			string tr = www.text;
+			string replyText = www.text;
 			www.Dispose();
 			this.dispose = true;
 			Assembly assembly = Assembly.GetExecutingAssembly();
 			// The reply type is looked up by the namespace and name of the request's class; a type
 			// in the global namespace is looked up by its name alone.
 			Type type = assembly.GetType(string.IsNullOrEmpty(NameSpace) ? ClassName : NameSpace + "." + ClassName);
-			object obj = Activator.CreateInstance(type);
+			object reply = Activator.CreateInstance(type);
 			// A reply that fails to parse raises the same error dialog as a transport failure.
-			if (((BASE)obj).fromJson(tr))
+			if (((BASE)reply).fromJson(replyText))
 			{
-				this.mHttpEventDelegation.OnResponse(obj);
+				this.mHttpEventDelegation.OnResponse(reply);
 			}
 			else
 			{
-				this.mHttpEventDelegation.OnResponseError(tr);
+				this.mHttpEventDelegation.OnResponseError(replyText);
 			}
 		}
 		yield break;

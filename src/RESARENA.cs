@@ -52,12 +52,12 @@ public class RESARENA : BASE
 			}
 			if(body.Keys.Contains("myinfo"))
 			{
-				ICollection<string> k = body["myinfo"].Keys;
-				if(k.Contains("arenaid"))
+				ICollection<string> keys = body["myinfo"].Keys;
+				if(keys.Contains("arenaid"))
 				{
 					arenaid = body["myinfo"]["arenaid"].GetString();
 				}
-				if(k.Contains("score"))
+				if(keys.Contains("score"))
 				{
 					myscore = body["myinfo"]["score"].GetInt();
 				}
