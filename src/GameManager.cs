@@ -115,7 +115,7 @@ public class GameManager : MonoBehaviour
 		marine = Resources.Load("Prefabs/Marine/Marine") as GameObject;
 		_MARINE = Instantiate(marine.GetComponent<Marine>(), RectTransform);
 		// The marine is created after the helpers and learns here whether the drone is owned.
-		_MARINE.Initialize(LocalDB.Instance._HAS_DRONE == 1 ? true : false);
+		_MARINE.Initialize(LocalDB.Instance._HAS_DRONE == 1);
 
 		// Load Bullet
 		Load();
@@ -934,7 +934,7 @@ public class GameManager : MonoBehaviour
 			marine2 = Resources.Load("Prefabs/Marine/Marine2_Shadow") as GameObject;
 		}
 		_MARINE2 = Instantiate(marine2.GetComponent<Marine2>(), RectTransform);
-		_MARINE2.Initialize(LocalDB.Instance._HAS_MARINE2 == 0 ? true : false, LocalDB.Instance._HAS_MARINE2 == 1 ? true : false);
+		_MARINE2.Initialize(LocalDB.Instance._HAS_MARINE2 == 0, LocalDB.Instance._HAS_MARINE2 == 1);
 	}
 
 	public void LoadTank()
@@ -954,7 +954,7 @@ public class GameManager : MonoBehaviour
 			tank = Resources.Load("Prefabs/Tank/Tank_Shadow") as GameObject;
 		}
 		_TANK = Instantiate(tank.GetComponent<Tank>(), RectTransform);
-		_TANK.Initialize(LocalDB.Instance._HAS_TANK == 0 ? true : false, LocalDB.Instance._HAS_TANK == 1 ? true : false);
+		_TANK.Initialize(LocalDB.Instance._HAS_TANK == 0, LocalDB.Instance._HAS_TANK == 1);
 	}
 
 	public void LoadDrone()
@@ -974,7 +974,7 @@ public class GameManager : MonoBehaviour
 			drone = Resources.Load("Prefabs/Drone/Drone_Shadow") as GameObject;
 		}
 		_DRONE = Instantiate(drone.GetComponent<Drone>(), RectTransform);
-		_DRONE.Initialize(LocalDB.Instance._HAS_DRONE == 0 ? true : false, LocalDB.Instance._HAS_DRONE == 1 ? true : false);
+		_DRONE.Initialize(LocalDB.Instance._HAS_DRONE == 0, LocalDB.Instance._HAS_DRONE == 1);
 	}
 
 	public void LoadFlag1()
@@ -994,7 +994,7 @@ public class GameManager : MonoBehaviour
 			flag = Resources.Load("Prefabs/Flag/Flag1_Shadow") as GameObject;
 		}
 		_FLAG1 = Instantiate(flag.GetComponent<Flag>(), RectTransform);
-		_FLAG1.Initialize(LocalDB.Instance._HAS_FLAG1 == 0 ? true : false, LocalDB.Instance._HAS_FLAG1 == 1 ? true : false, 1);
+		_FLAG1.Initialize(LocalDB.Instance._HAS_FLAG1 == 0, LocalDB.Instance._HAS_FLAG1 == 1, 1);
 	}
 
 	public void LoadFlag2()
@@ -1014,7 +1014,7 @@ public class GameManager : MonoBehaviour
 			flag = Resources.Load("Prefabs/Flag/Flag2_Shadow") as GameObject;
 		}
 		_FLAG2 = Instantiate(flag.GetComponent<Flag>(), RectTransform);
-		_FLAG2.Initialize(LocalDB.Instance._HAS_FLAG2 == 0 ? true : false, LocalDB.Instance._HAS_FLAG2 == 1 ? true : false, 2);
+		_FLAG2.Initialize(LocalDB.Instance._HAS_FLAG2 == 0, LocalDB.Instance._HAS_FLAG2 == 1, 2);
 	}
 
 	// 마린2 변경

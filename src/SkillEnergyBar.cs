@@ -21,7 +21,7 @@ public class SkillEnergyBar : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         int energy = LocalDB.Instance._RUNTIME.GetSkillEnergy();
-        _COUNTER.text = string.Format("{0}", (int)energy);
+        _COUNTER.text = string.Format("{0}", energy);
 
         if(_DOING) {
             return;
