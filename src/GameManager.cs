@@ -579,30 +579,30 @@ public class GameManager : MonoBehaviour
 			// duplicate hero turns into gas. Types outside 1–8 are ignored.
 			int gas = LocalDB.Instance._REWARDATTEND_GAS_HERO;
 			
-			switch(tr.type)
+			switch((EventAttendType)tr.type)
 			{
-			case 1:// 광석
+			case EventAttendType.Mineral:// 광석
 				{
 					IncreaseMineral(tr.count);
 					
 					UIManager.SendGameEvent("RefreshAsset");
 				}
 				break;
-			case 2:// 연료
+			case EventAttendType.Gas:// 연료
 				{
 					IncreaseGas(tr.count);
 					
 					UIManager.SendGameEvent("RefreshAsset");
 				}
 				break;
-			case 3:// 탄환
+			case EventAttendType.Magazie:// 탄환
 				{
 					IncreaseMagazine(tr.count);
 					
 					UIManager.SendGameEvent("RefreshAsset");
 				}
 				break;
-			case 4:// 마린2
+			case EventAttendType.Marine2:// 마린2
 				{
 					// Ownership is set before LoadMarine2 because the load picks the real or
 					// shadow prefab from this flag. The same order holds for each hero below.
@@ -624,7 +624,7 @@ public class GameManager : MonoBehaviour
 					}
 				}
 				break;
-			case 5:// 탱크
+			case EventAttendType.Tank:// 탱크
 				{
 					if(LocalDB.Instance._HAS_TANK == 0)
 					{
@@ -644,7 +644,7 @@ public class GameManager : MonoBehaviour
 					}
 				}
 				break;
-			case 6:// 드론
+			case EventAttendType.Drone:// 드론
 				{
 					if(LocalDB.Instance._HAS_DRONE == 0)
 					{
@@ -664,7 +664,7 @@ public class GameManager : MonoBehaviour
 					}
 				}
 				break;
-			case 7:// 기사1
+			case EventAttendType.Flag1:// 기사1
 				{
 					if(LocalDB.Instance._HAS_FLAG1 == 0)
 					{
@@ -684,7 +684,7 @@ public class GameManager : MonoBehaviour
 					}
 				}
 				break;
-			case 8:// 기사2
+			case EventAttendType.Flag2:// 기사2
 				{
 					if(LocalDB.Instance._HAS_FLAG2 == 0)
 					{

@@ -125,7 +125,7 @@ public class Marine : MonoBehaviour {
     } else {
       // While skill slot 5 is active, fire comes every 0.1 s and the normal timer is skipped for
       // that frame.
-      if(GameManager.Instance._SKILLS[5]._DOING) {
+      if(GameManager.Instance._SKILLS[(int)SkillType.AutoFire]._DOING) {
         var diff = Time.time - _AUTOFIRETIME;
         if(diff < 0) {
           return;
@@ -571,17 +571,17 @@ public class Marine : MonoBehaviour {
     var sv = new StatValue( );
     sv.Copy(_STATVALUE);
     int bullet_count = 1;
-    if(GameManager.Instance._SKILLS[0]._DOING) {
+    if(GameManager.Instance._SKILLS[(int)SkillType.SteamPack]._DOING) {
       // Skill slot 0 doubles attack, slot 1 makes every shot a crit, and slot 2 fires three
       // bullets.
       sv._SP = sv._SP * 2;
       sv._C_SP = sv._C_SP * 2;
     }
-    if(GameManager.Instance._SKILLS[1]._DOING) {
+    if(GameManager.Instance._SKILLS[(int)SkillType.DropShip]._DOING) {
       sv._CR = 100f; 
       sv._C_CR = 0f; 
     }
-    if(GameManager.Instance._SKILLS[2]._DOING) {
+    if(GameManager.Instance._SKILLS[(int)SkillType.ThreeShot]._DOING) {
       bullet_count = 3;
     }
 

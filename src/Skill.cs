@@ -140,7 +140,7 @@ public class Skill : MonoBehaviour {
 
         // Type 0 raises the energy rate to 7 for the whole cooldown and sets it back to 1 at the
         // end.
-        if((int)_SKILL_TYPE == 0) {
+        if(_SKILL_TYPE == SkillType.SteamPack) {
             LocalDB.Instance._SKILL_ENERGY_RATE = 7f;
         }
 
@@ -166,7 +166,7 @@ public class Skill : MonoBehaviour {
 
         DoozyUI.UIManager.HideUiElement( "SkillEffect" + (int)_SKILL_TYPE, "Main" );
 
-        if((int)_SKILL_TYPE == 0) {
+        if(_SKILL_TYPE == SkillType.SteamPack) {
             LocalDB.Instance._SKILL_ENERGY_RATE = 1f;
         }
     }

@@ -19,7 +19,7 @@ public class Skill5 : MonoBehaviour {
 
     public void Initialize() {
 
-        LDBSkill skill = LocalDB.Instance._SKILLS[5];
+        LDBSkill skill = LocalDB.Instance._SKILLS[(int)SkillType.AutoFire];
 
         _CURLEVEL.text = string.Format( LeanLocalization.GetTranslationText("Msg-Level"), skill._LEVEL );
 

@@ -169,14 +169,14 @@ public class Target : MonoBehaviour
         HP -= (damage + damage_smash);
 
         // While skill 1 is running each hit sets the energy rate flag.
-        if (GameManager.Instance._SKILLS[1]._DOING)
+        if (GameManager.Instance._SKILLS[(int)SkillType.DropShip]._DOING)
         {
             LocalDB.Instance._SKILL_ENERGY_RATE_INSTANCE = true;
         }
 
         // While skill 4 is running every hit pays minerals directly; the upper bound is exclusive
         // here, unlike the death drop.
-        if (GameManager.Instance._SKILLS[4]._DOING)
+        if (GameManager.Instance._SKILLS[(int)SkillType.Drilling]._DOING)
         {
             int dollor = Random.Range(MIN_REWARD_MINERAL, MAX_REWARD_MINERAL);
             RectTransform target_rtf = GetComponent<RectTransform>();
@@ -184,7 +184,7 @@ public class Target : MonoBehaviour
             Treasure treasure = Instantiate(go.GetComponent<Treasure>(), GameManager.Instance.RectTransform);
             RectTransform mineral_rtf = treasure.GetComponent<RectTransform>();
             mineral_rtf.localPosition = target_rtf.localPosition;
-            treasure.Initialize(0);
+            treasure.Initialize((int)Item.Mineral);
             GameManager.Instance.IncreaseMineral(dollor);
         }
 
