@@ -88,7 +88,7 @@ public class GameManager : MonoBehaviour
 		// throw.
 		player = Resources.Load("Prefabs/Player/Player") as GameObject;
 		_PLAYER = Instantiate(player.GetComponent<Player>(), RectTransform);
-		_PLAYER.Initalize(LocalDB.Instance._UNAME);
+		_PLAYER.Initialize(LocalDB.Instance._UNAME);
 
 		// Update Rank
 		UIManager.SendGameEvent("RefreshRank");

@@ -40,7 +40,7 @@ public class LDBMission : ScriptableObject
     /// Returns the item after the current step, or null when the current step is the last one or
     /// beyond.
     /// </summary>
-    public LDBMissionItem GetNextMisssionItem()
+    public LDBMissionItem GetNextMissionItem()
     {
         if (_STEP + 1 < _MISSIONITEMS.Length)
         {

@@ -155,7 +155,7 @@ public class Marine : MonoBehaviour {
   /// player's stats. The outputs are base damage, extra damage that can't go below 0, and the crit
   /// flag.
   /// </summary>
-  public static void ComputeDamageForMe(StatValue statvalue, out int damage, out int adddmage, out bool iscr) {
+  public static void ComputeDamageForMe(StatValue statvalue, out int damage, out int adddamage, out bool iscr) {
     int dp = (int)(LocalDB.Instance._MARINE._STATVALUE._DP);
     int cdd = (int)(LocalDB.Instance._MARINE._STATVALUE._CDD + LocalDB.Instance._MARINE._STATVALUE._C_CDD );
     int cdd_pvp = (int)(LocalDB.Instance._MARINE._STATVALUE._CDD_PVP + LocalDB.Instance._MARINE._STATVALUE._C_CDD_PVP );
@@ -171,29 +171,29 @@ public class Marine : MonoBehaviour {
 
 		int sp = (int)(statvalue._SP + statvalue._C_SP);
 		if(iscr) {
-			adddmage = (int)(statvalue._CDI + statvalue._C_CDI );
-			adddmage += (int)(statvalue._CDI_PVP + statvalue._C_CDI_PVP ); 
+			adddamage = (int)(statvalue._CDI + statvalue._C_CDI );
+			adddamage += (int)(statvalue._CDI_PVP + statvalue._C_CDI_PVP ); 
 
 			int cd = (int)(statvalue._CD + statvalue._C_CD );
 			// Crit defense is taken from crit damage first. What is left over then comes off the
 			// extra damage. Example: cd 10 with defense 15 gives cd 0 and extra damage minus 5.
 			cd -= cdd + cdd_pvp;
 			if(cd < 0) {
-				adddmage += cd;
+				adddamage += cd;
 				cd = 0;
 			}
-			if(adddmage < 0) adddmage = 0;
+			if(adddamage < 0) adddamage = 0;
 			damage = sp + cd;
 		} else {
-			adddmage = (int)(statvalue._DI + statvalue._C_DI );
-			adddmage += (int)(statvalue._DI_PVP + statvalue._C_DI_PVP ); 
+			adddamage = (int)(statvalue._DI + statvalue._C_DI );
+			adddamage += (int)(statvalue._DI_PVP + statvalue._C_DI_PVP ); 
 			int d = sp;
 			d -= cdd + cdd_pvp;
 			if(d < 0) {
-				adddmage += d;
+				adddamage += d;
 				d = 0;
 			}
-			if(adddmage < 0) adddmage = 0;
+			if(adddamage < 0) adddamage = 0;
 			damage = d;
 		}
 
@@ -205,7 +205,7 @@ public class Marine : MonoBehaviour {
     }
   }
 
-  public static void ComputeDamageForOther(StatValue statvalue, out int damage, out int adddmage, out bool iscr) {
+  public static void ComputeDamageForOther(StatValue statvalue, out int damage, out int adddamage, out bool iscr) {
     int dp = (int)(LocalDB.Instance._OTHER._MARINE._STATVALUE._DP);
     int cdd = (int)(LocalDB.Instance._OTHER._MARINE._STATVALUE._CDD + LocalDB.Instance._OTHER._MARINE._STATVALUE._C_CDD );
     int cdd_pvp = (int)(LocalDB.Instance._OTHER._MARINE._STATVALUE._CDD_PVP + LocalDB.Instance._OTHER._MARINE._STATVALUE._C_CDD_PVP );
@@ -220,27 +220,27 @@ public class Marine : MonoBehaviour {
 		// Shots that hit the opponent count the shooter's attack twice before any defense.
 		int sp = (int)(statvalue._SP + statvalue._C_SP)*2;
 		if(iscr) {
-			adddmage = (int)(statvalue._CDI + statvalue._C_CDI );
-			adddmage += (int)(statvalue._CDI_PVP + statvalue._C_CDI_PVP ); 
+			adddamage = (int)(statvalue._CDI + statvalue._C_CDI );
+			adddamage += (int)(statvalue._CDI_PVP + statvalue._C_CDI_PVP ); 
 
 			int cd = (int)(statvalue._CD + statvalue._C_CD );
 			cd -= cdd + cdd_pvp;
 			if(cd < 0) {
-				adddmage += cd;
+				adddamage += cd;
 				cd = 0;
 			}
-			if(adddmage < 0) adddmage = 0;
+			if(adddamage < 0) adddamage = 0;
 			damage = sp + cd;
 		} else {
-			adddmage = (int)(statvalue._DI + statvalue._C_DI );
-			adddmage += (int)(statvalue._DI_PVP + statvalue._C_DI_PVP ); 
+			adddamage = (int)(statvalue._DI + statvalue._C_DI );
+			adddamage += (int)(statvalue._DI_PVP + statvalue._C_DI_PVP ); 
 			int d = sp;
 			d -= cdd + cdd_pvp;
 			if(d < 0) {
-				adddmage += d;
+				adddamage += d;
 				d = 0;
 			}
-			if(adddmage < 0) adddmage = 0;
+			if(adddamage < 0) adddamage = 0;
 			damage = d;
 		}
 
@@ -253,12 +253,12 @@ public class Marine : MonoBehaviour {
 
   public void  GetDamage(StatValue statvalue) {
     int damage = 0;
-    int adddmage = 0;
+    int adddamage = 0;
     bool iscr = false;
     if(_IS_ME) {
-      ComputeDamageForMe(statvalue, out damage, out adddmage, out iscr);
+      ComputeDamageForMe(statvalue, out damage, out adddamage, out iscr);
     } else {
-      ComputeDamageForOther(statvalue, out damage, out adddmage, out iscr);
+      ComputeDamageForOther(statvalue, out damage, out adddamage, out iscr);
     }
     
     var rt = GetComponent<RectTransform>();
@@ -278,17 +278,17 @@ public class Marine : MonoBehaviour {
 			_aa.Initialize(0, string.Format("{0}", damage));
 		}
 		// Extra damage has its own floating number only when it is above 0.
-		if(adddmage > 0) {
+		if(adddamage > 0) {
 			DamageText _aa = Instantiate(DamageText, this.transform.parent);
 			_aa.transform.localPosition = trp;
-			_aa.Initialize(1, string.Format("+{0}", adddmage));
+			_aa.Initialize(1, string.Format("+{0}", adddamage));
 		}
 
     var animator = GetComponent<Animator>();
     animator.Play( AnimationParams.Hit );
     
     // Both parts come off HP. At 0 or below the soldier dies, and Die sets HP to exactly 0.
-    HP -= ( damage + adddmage);
+    HP -= ( damage + adddamage);
     if(HP <= 0) {
       Die();
     }

@@ -9,7 +9,7 @@ public class Player : MonoBehaviour
     public Text _UNAME;
     public GameObject _BOR;
 
-    public void Initalize(string name)
+    public void Initialize(string name)
     {
         _UNAME.text = name;
     }

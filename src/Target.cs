@@ -39,7 +39,7 @@ public class Target : MonoBehaviour
 
     private int REQUIRE_LEVEL;
     private string NAME;
-    private bool PANALTY;
+    private bool PENALTY;
     private int PERCENTAGE_MINERAL;
     private int MIN_REWARD_MINERAL;
     private int MAX_REWARD_MINERAL;
@@ -106,12 +106,12 @@ public class Target : MonoBehaviour
             // The player's level minus this enemy's level; more than 4 above marks the enemy as a
             // penalty target.
             int t_flag = LocalDB.Instance._MARINE_LEVEL - REQUIRE_LEVEL;
-            PANALTY = false;
+            PENALTY = false;
             _NAME.text = string.Format("Lv.{0} {1}", REQUIRE_LEVEL, NAME);
             Color temp_color;
             if (t_flag > 4)
             {
-                PANALTY = true;
+                PENALTY = true;
                 _NAME.text = string.Format("Lv.{0} {1}\n{2}", REQUIRE_LEVEL, NAME, LeanLocalization.GetTranslationText("Panalty"));
                 // The colour strings are fixed and valid, so the parse result is not checked.
                 ColorUtility.TryParseHtmlString("#AEFF76FF", out temp_color);
@@ -178,14 +178,14 @@ public class Target : MonoBehaviour
         // here, unlike the death drop.
         if (GameManager.Instance._SKILLS[(int)SkillType.Drilling]._DOING)
         {
-            int dollor = Random.Range(MIN_REWARD_MINERAL, MAX_REWARD_MINERAL);
+            int mineral = Random.Range(MIN_REWARD_MINERAL, MAX_REWARD_MINERAL);
             RectTransform target_rtf = GetComponent<RectTransform>();
             GameObject go = Resources.Load("Prefabs/Chest/Mineral") as GameObject;
             Treasure treasure = Instantiate(go.GetComponent<Treasure>(), GameManager.Instance.RectTransform);
             RectTransform mineral_rtf = treasure.GetComponent<RectTransform>();
             mineral_rtf.localPosition = target_rtf.localPosition;
             treasure.Initialize((int)Item.Mineral);
-            GameManager.Instance.IncreaseMineral(dollor);
+            GameManager.Instance.IncreaseMineral(mineral);
         }
 
         // Death is checked after the skill effects, so the killing hit still pays skill 4.
@@ -234,7 +234,7 @@ public class Target : MonoBehaviour
 
         if (mineral > 0)
         {
-            if (PANALTY)
+            if (PENALTY)
             {
                 // Penalty halves the base and drops all bonuses, for example 41 becomes 20.
                 mineral = (int)(mineral * 0.5);
@@ -249,7 +249,7 @@ public class Target : MonoBehaviour
         if (gas > 0)
         {
             // Penalty targets never drop a gas chest.
-            if (PANALTY)
+            if (PENALTY)
             {
                 gas = 0;
                 gas_bonus = 0;
@@ -315,7 +315,7 @@ public class Target : MonoBehaviour
 
         if (gas > 0)
         {
-            if (PANALTY)
+            if (PENALTY)
             {
                 gas = 0;
                 gas_bonus = 0;
