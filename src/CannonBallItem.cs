@@ -19,8 +19,8 @@ public class CannonBallItem : MonoBehaviour
 	{
 		RectTransform rt = _CANNONBALL.GetComponent<RectTransform>();
 		CannonBall cb = Instantiate<CannonBall>(cannonBall, rt);
-		RectTransform gp = cb.GetComponent<RectTransform>();
-		gp.localPosition = new Vector3(0, 0, 0);
+		RectTransform cb_rt = cb.GetComponent<RectTransform>();
+		cb_rt.localPosition = new Vector3(0, 0, 0);
 		cb.Initialize(true);
 
 		if(show == false)

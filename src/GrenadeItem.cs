@@ -18,14 +18,14 @@ public class GrenadeItem : MonoBehaviour
 	public void Initialize(string name, Grenade grenade, bool show)
 	{
 		RectTransform rt = _GRENADE.GetComponent<RectTransform>();
-		Grenade cb = Instantiate<Grenade>(grenade, rt);
-		RectTransform gp = cb.GetComponent<RectTransform>();
-		gp.localPosition = new Vector3(0, 0, 0);
-		cb.Initialize(true);
+		Grenade gr = Instantiate<Grenade>(grenade, rt);
+		RectTransform gr_rt = gr.GetComponent<RectTransform>();
+		gr_rt.localPosition = new Vector3(0, 0, 0);
+		gr.Initialize(true);
 
 		if(show == false)
 		{
-			cb.SetShadow();
+			gr.SetShadow();
 			_TXT_NAME.text = Lean.Localization.LeanLocalization.GetTranslationText("Unopened-item");
 		}
 		else

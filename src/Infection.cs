@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Infection : MonoBehaviour {
     private float _duration;
-    private float _time_duration;
+    private float _time_start;
 
     private float _time_period;
     private float _period = 0.5f;
@@ -28,13 +28,13 @@ public class Infection : MonoBehaviour {
         _duration = duration;
         // _time_period is not reset here, so on a reapplied infection the next tick keeps its
         // original schedule.
-        _time_duration = Time.time;
+        _time_start = Time.time;
     }
 
     public void Update() {
         Target target = GetComponent<Target>();
 
-        if(Time.time < (_time_duration + _duration)) {
+        if(Time.time < (_time_start + _duration)) {
 
             // The first tick happens on the first frame, because _time_period starts at 0.
             float sec = Time.time - _time_period;

@@ -53,8 +53,8 @@ public class LDBGrenade : ScriptableObject
         ResetAddedValue();
 
         // _NO_CUSTOM must be a valid index into _GRENADECUSTOMS.
-        LDBCustomGrenade _BULLETCUSTOM = LocalDB.Instance._GRENADECUSTOMS[_NO_CUSTOM];
-        Accumulation(_BULLETCUSTOM._ADDEDVALUE, _BULLETCUSTOM._ADDEDPERCENT);
+        LDBCustomGrenade ldb = LocalDB.Instance._GRENADECUSTOMS[_NO_CUSTOM];
+        Accumulation(ldb._ADDEDVALUE, ldb._ADDEDPERCENT);
 
         ComputeAddedValue();
     }

@@ -91,9 +91,9 @@ public class LDBRuntime : ScriptableObject
 
 		if (PlayerPrefs.HasKey(_KEY_TODAY))
 		{
-			string ff = PlayerPrefs.GetString(_KEY_TODAY);
+			string saved_day = PlayerPrefs.GetString(_KEY_TODAY);
 
-			if (!(ff.Equals(today)))
+			if (!(saved_day.Equals(today)))
 			{
 				isDiffDay = true;
 			}

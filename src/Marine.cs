@@ -266,22 +266,22 @@ public class Marine : MonoBehaviour {
     // The position is set to its own values, so the damage numbers appear right at this soldier.
     trp.Set( trp.x, trp.y, trp.z);
 		if(iscr) {
-			DamageText _aa = Instantiate(DamageText, this.transform.parent);
-			_aa.transform.localPosition = trp;
-			_aa.Initialize(2, "Critical");
-			_aa = Instantiate(DamageText, this.transform.parent);
-			_aa.transform.localPosition = trp;
-			_aa.Initialize(2, string.Format("{0}", damage));
+			DamageText damageText = Instantiate(DamageText, this.transform.parent);
+			damageText.transform.localPosition = trp;
+			damageText.Initialize(2, "Critical");
+			damageText = Instantiate(DamageText, this.transform.parent);
+			damageText.transform.localPosition = trp;
+			damageText.Initialize(2, string.Format("{0}", damage));
 		} else {
-			DamageText _aa = Instantiate(DamageText, this.transform.parent);
-			_aa.transform.localPosition = trp;
-			_aa.Initialize(0, string.Format("{0}", damage));
+			DamageText damageText = Instantiate(DamageText, this.transform.parent);
+			damageText.transform.localPosition = trp;
+			damageText.Initialize(0, string.Format("{0}", damage));
 		}
 		// Extra damage has its own floating number only when it is above 0.
 		if(adddamage > 0) {
-			DamageText _aa = Instantiate(DamageText, this.transform.parent);
-			_aa.transform.localPosition = trp;
-			_aa.Initialize(1, string.Format("+{0}", adddamage));
+			DamageText damageText = Instantiate(DamageText, this.transform.parent);
+			damageText.transform.localPosition = trp;
+			damageText.Initialize(1, string.Format("+{0}", adddamage));
 		}
 
     var animator = GetComponent<Animator>();
@@ -319,22 +319,22 @@ public class Marine : MonoBehaviour {
       lb = LocalDB.Instance._BULLETCUSTOMS[ LocalDB.Instance._OTHER._BULLET._NO_CUSTOM ];
     }
     
-    float jj = 0f;
-    float ii = 0f;
+    float x = 0f;
+    float y = 0f;
     // The magazine display puts 15 bullets on each row, 20 units apart, and each new row starts 35
     // units lower. Example: bullet 16 sits at (0, -35).
     for(int i=0; i<lw._MAGZINE_SIZE; i++) {
       if(i != 0 && i%15 == 0) {
-        jj = 0f;
-        ii -= 35f;
+        x = 0f;
+        y -= 35f;
       }
       var bullet = Instantiate(lb._BULLET, mt);
       bullet.Initialize(true);
       var rect = bullet.GetComponent<RectTransform>();
-      rect.localPosition = new Vector3(jj, ii);      
+      rect.localPosition = new Vector3(x, y);      
       rect.Rotate(new Vector3(0f, 0f, 90f), Space.Self);
       BulletItems.Add(bullet);
-      jj += 20f;
+      x += 20f;
     }
   }
 
@@ -448,8 +448,8 @@ public class Marine : MonoBehaviour {
 			LocalDB.Instance._MARINE.Accumulation(cn._ADDEDVALUE, cn._ADDEDPERCENT);
 		}
 		if(LocalDB.Instance._MARINE._NO_EARRING1 != -1) {
-			var cn = LocalDB.Instance._EARRINGS[LocalDB.Instance._MARINE._NO_EARRING1];
-			LocalDB.Instance._MARINE.Accumulation(cn._ADDEDVALUE, cn._ADDEDPERCENT);
+			var ce = LocalDB.Instance._EARRINGS[LocalDB.Instance._MARINE._NO_EARRING1];
+			LocalDB.Instance._MARINE.Accumulation(ce._ADDEDVALUE, ce._ADDEDPERCENT);
 		}
 		if(LocalDB.Instance._MARINE._NO_EARRING2 != -1) {
 			var ce = LocalDB.Instance._EARRINGS[LocalDB.Instance._MARINE._NO_EARRING2];
@@ -475,12 +475,12 @@ public class Marine : MonoBehaviour {
 			LocalDB.Instance._MARINE.Accumulation(drone._ADDEDVALUE, drone._ADDEDPERCENT);
 		}
 		if(LocalDB.Instance._HAS_FLAG1 == 1) {
-			var drone = LocalDB.Instance._FLAG1;
-			LocalDB.Instance._MARINE.Accumulation(drone._ADDEDVALUE, drone._ADDEDPERCENT);
+			var flag = LocalDB.Instance._FLAG1;
+			LocalDB.Instance._MARINE.Accumulation(flag._ADDEDVALUE, flag._ADDEDPERCENT);
 		}
 		if(LocalDB.Instance._HAS_FLAG2 == 1) {
-			var drone = LocalDB.Instance._FLAG2;
-			LocalDB.Instance._MARINE.Accumulation(drone._ADDEDVALUE, drone._ADDEDPERCENT);
+			var flag = LocalDB.Instance._FLAG2;
+			LocalDB.Instance._MARINE.Accumulation(flag._ADDEDVALUE, flag._ADDEDPERCENT);
 		}
 		for(int i=0; i<LocalDB.Instance._MEDAL_MAXSIZE; i++) {
 			var medal_bronze = LocalDB.Instance._MEDAL_BRONZE[i];
@@ -508,8 +508,8 @@ public class Marine : MonoBehaviour {
 			LocalDB.Instance._OTHER._MARINE.Accumulation(cn._ADDEDVALUE, cn._ADDEDPERCENT);
 		}
 		if(LocalDB.Instance._OTHER._MARINE._NO_EARRING1 != -1) {
-			var cn = LocalDB.Instance._EARRINGS[LocalDB.Instance._OTHER._MARINE._NO_EARRING1];
-			LocalDB.Instance._OTHER._MARINE.Accumulation(cn._ADDEDVALUE, cn._ADDEDPERCENT);
+			var ce = LocalDB.Instance._EARRINGS[LocalDB.Instance._OTHER._MARINE._NO_EARRING1];
+			LocalDB.Instance._OTHER._MARINE.Accumulation(ce._ADDEDVALUE, ce._ADDEDPERCENT);
 		}
 		if(LocalDB.Instance._OTHER._MARINE._NO_EARRING2 != -1) {
 			var ce = LocalDB.Instance._EARRINGS[LocalDB.Instance._OTHER._MARINE._NO_EARRING2];
@@ -535,12 +535,12 @@ public class Marine : MonoBehaviour {
 			LocalDB.Instance._OTHER._MARINE.Accumulation(drone._ADDEDVALUE, drone._ADDEDPERCENT);
 		}
 		if(LocalDB.Instance._OTHER._HAS_FLAG1 == 1) {
-			var drone = LocalDB.Instance._OTHER._FLAG1;
-			LocalDB.Instance._OTHER._MARINE.Accumulation(drone._ADDEDVALUE, drone._ADDEDPERCENT);
+			var flag = LocalDB.Instance._OTHER._FLAG1;
+			LocalDB.Instance._OTHER._MARINE.Accumulation(flag._ADDEDVALUE, flag._ADDEDPERCENT);
 		}
 		if(LocalDB.Instance._OTHER._HAS_FLAG2 == 1) {
-			var drone = LocalDB.Instance._OTHER._FLAG2;
-			LocalDB.Instance._OTHER._MARINE.Accumulation(drone._ADDEDVALUE, drone._ADDEDPERCENT);
+			var flag = LocalDB.Instance._OTHER._FLAG2;
+			LocalDB.Instance._OTHER._MARINE.Accumulation(flag._ADDEDVALUE, flag._ADDEDPERCENT);
 		}
 		for(int i=0; i<LocalDB.Instance._MEDAL_MAXSIZE; i++) {
 			var medal_bronze = LocalDB.Instance._MEDAL_BRONZE[i];

@@ -48,16 +48,16 @@ public class MixerController : MonoBehaviour
 	
 	void OnDisable()
     {
-		float value1 = 0;
-        float value2 = 0;
+		float musicVolume = 0;
+        float sfxVolume = 0;
 
 		// The mixer is read back rather than the sliders, so the saved values are what the mixer
 		// actually holds.
-		audioMixer.GetFloat("musicVolume", out value1);
-        audioMixer.GetFloat("sfxVolume", out value2);
+		audioMixer.GetFloat("musicVolume", out musicVolume);
+        audioMixer.GetFloat("sfxVolume", out sfxVolume);
 
-		PlayerPrefs.SetFloat("musicVolume", value1);
-        PlayerPrefs.SetFloat("sfxVolume", value2);
+		PlayerPrefs.SetFloat("musicVolume", musicVolume);
+        PlayerPrefs.SetFloat("sfxVolume", sfxVolume);
         // Saving explicitly writes the values to disk even if the app is closed afterwards.
         PlayerPrefs.Save();
     }

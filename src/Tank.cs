@@ -50,8 +50,8 @@ public class Tank : MonoBehaviour
         {
             // Negative while the next shot is still ahead; the timer is armed by SetAutoAttack, so
             // Update never fires before it.
-            float temp = Time.time - _ATTACKTIME;
-            if (temp < 0) return;
+            float diff = Time.time - _ATTACKTIME;
+            if (diff < 0) return;
             // The next shot is scheduled from now, so a long frame delays later shots rather than
             // bunching them up.
             _ATTACKTIME = Time.time + _ATTACK_DELAY;

@@ -105,11 +105,11 @@ public class Target : MonoBehaviour
 
             // The player's level minus this enemy's level; more than 4 above marks the enemy as a
             // penalty target.
-            int t_flag = LocalDB.Instance._MARINE_LEVEL - REQUIRE_LEVEL;
+            int level_gap = LocalDB.Instance._MARINE_LEVEL - REQUIRE_LEVEL;
             PENALTY = false;
             _NAME.text = string.Format("Lv.{0} {1}", REQUIRE_LEVEL, NAME);
             Color temp_color;
-            if (t_flag > 4)
+            if (level_gap > 4)
             {
                 PENALTY = true;
                 _NAME.text = string.Format("Lv.{0} {1}\n{2}", REQUIRE_LEVEL, NAME, LeanLocalization.GetTranslationText("Panalty"));
@@ -117,7 +117,7 @@ public class Target : MonoBehaviour
                 ColorUtility.TryParseHtmlString("#AEFF76FF", out temp_color);
                 _NAME.color = temp_color;
             }
-            else if (t_flag > 3)
+            else if (level_gap > 3)
             {
                 ColorUtility.TryParseHtmlString("#FFE3B0FF", out temp_color);
                 _NAME.color = temp_color;
