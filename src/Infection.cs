@@ -47,7 +47,7 @@ public class Infection : MonoBehaviour {
             target.GetDamage(_statvalue);
             target.RewardInfectionSkill();
 
-            CollisionEffect effect = Instantiate(LocalDB.Instance._INFECTION_EFFECT, GameManager.Instance.RectTransform);
+            Instantiate(LocalDB.Instance._INFECTION_EFFECT, GameManager.Instance.RectTransform);
         } else {
             // Only this component is removed; the Target stays.
             Destroy(this);
