@@ -84,7 +84,7 @@ public class ScreenTests
             play.ToMain("Neo");
             string[] affordable =
             {
-                "BtnStatus_Store", "BtnStoreStaus_Hero", "BtnStatus_Upgrade", "BtnUpgradeStatus_Hero",
+                "BtnStatus_Store", "BtnStoreStatus_Hero", "BtnStatus_Upgrade", "BtnUpgradeStatus_Hero",
                 "BtnStatus_Custom", "BtnCustomStatus_Target", "BtnStatus_Medal", "BtnMedalStatus_Drawing"
             };
             play.Until(() => Lit("BtnStatus_Event") && Lit("BtnEventStatus_Attend"));

@@ -103,7 +103,7 @@ public static class Scenes
         AddAlarms<BtnStatus, BtnStatusType>();
         AddAlarms<BtnUpgradeStatus, BtnUpgradeStatusType>();
         AddAlarms<BtnCustomStatus, BtnCustomStatusType>();
-        AddAlarms<BtnStoreStaus, BtnStoreStatusType>();
+        AddAlarms<BtnStoreStatus, BtnStoreStatusType>();
         AddAlarms<BtnMissionStatus, BtnMissionType>();
         AddAlarms<BtnMailStatus, BtnMailType>();
         AddAlarms<BtnEventStatus, BtnEventStatusType>();

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BtnStoreStaus : MonoBehaviour {
+public class BtnStoreStatus : MonoBehaviour {
 
     public BtnStoreStatusType _BTN_STATUS_TYPE;
     public GameObject _ALARM;
