@@ -57,19 +57,19 @@ public class BtnStatus : MonoBehaviour {
                             switch (lDBStoreHero._STOREHEROTYPE)
                             {
                                 case StoreHeroType.Marine2:
-                                    has_hero = (LocalDB.Instance._HAS_MARINE2 == 1) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_MARINE2 == 1;
                                     break;
                                 case StoreHeroType.Tank:
-                                    has_hero = (LocalDB.Instance._HAS_TANK == 1) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_TANK == 1;
                                     break;
                                 case StoreHeroType.Drone:
-                                    has_hero = (LocalDB.Instance._HAS_DRONE == 1) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_DRONE == 1;
                                     break;
                                 case StoreHeroType.Flag1:
-                                    has_hero = (LocalDB.Instance._HAS_FLAG1 == 1) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_FLAG1 == 1;
                                     break;
                                 case StoreHeroType.Flag2:
-                                    has_hero = (LocalDB.Instance._HAS_FLAG2 == 1) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_FLAG2 == 1;
                                     break;
                             }
 
@@ -409,31 +409,31 @@ public class BtnStatus : MonoBehaviour {
                                     break;
                                 case UpgradeHeroType.Marine2:
                                     level = LocalDB.Instance._MARINE2_LEVEL;
-                                    has_hero = (LocalDB.Instance._HAS_MARINE2 > 0) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_MARINE2 > 0;
                                     mineral_price = LocalDB.Instance._LEVELUP_COST._MARINE2_MINERAL[level - 1];
                                     gas_price = LocalDB.Instance._LEVELUP_COST._MARINE2_GAS[level - 1];
                                     break;
                                 case UpgradeHeroType.Tank:
                                     level = LocalDB.Instance._TANK_LEVEL;
-                                    has_hero = (LocalDB.Instance._HAS_TANK > 0) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_TANK > 0;
                                     mineral_price = LocalDB.Instance._LEVELUP_COST._TANK_MINERAL[level - 1];
                                     gas_price = LocalDB.Instance._LEVELUP_COST._TANK_GAS[level - 1];
                                     break;
                                 case UpgradeHeroType.Drone:
                                     level = LocalDB.Instance._DRONE_LEVEL;
-                                    has_hero = (LocalDB.Instance._HAS_DRONE > 0) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_DRONE > 0;
                                     mineral_price = LocalDB.Instance._LEVELUP_COST._DRONE_MINERAL[level - 1];
                                     gas_price = LocalDB.Instance._LEVELUP_COST._DRONE_GAS[level - 1];
                                     break;
                                 case UpgradeHeroType.Flag1:
                                     level = LocalDB.Instance._FLAG1_LEVEL;
-                                    has_hero = (LocalDB.Instance._HAS_FLAG1 > 0) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_FLAG1 > 0;
                                     mineral_price = LocalDB.Instance._LEVELUP_COST._FLAG1_MINERAL[level - 1];
                                     gas_price = LocalDB.Instance._LEVELUP_COST._FLAG1_GAS[level - 1];
                                     break;
                                 case UpgradeHeroType.Flag2:
                                     level = LocalDB.Instance._FLAG2_LEVEL;
-                                    has_hero = (LocalDB.Instance._HAS_FLAG2 > 0) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_FLAG2 > 0;
                                     mineral_price = LocalDB.Instance._LEVELUP_COST._FLAG2_MINERAL[level - 1];
                                     gas_price = LocalDB.Instance._LEVELUP_COST._FLAG2_GAS[level - 1];
                                     break;
@@ -462,19 +462,19 @@ public class BtnStatus : MonoBehaviour {
                             switch (lDBUpgradeConsume._UPGRADE_CONSUME_TYPE)
                             {
                                 case UpgradeConsumeType.Bullet:
-                                    has_hero = (LocalDB.Instance._HAS_MARINE > 0) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_MARINE > 0;
                                     level = LocalDB.Instance._BULLET_LEVEL;
                                     mineral_price = LocalDB.Instance._LEVELUP_COST._BULLET_MINERAL[level - 1];
                                     gas_price = LocalDB.Instance._LEVELUP_COST._BULLET_GAS;
                                     break;
                                 case UpgradeConsumeType.Grenede:
-                                    has_hero = (LocalDB.Instance._HAS_MARINE2 > 0) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_MARINE2 > 0;
                                     level = LocalDB.Instance._GRENADE_LEVEL;
                                     mineral_price = LocalDB.Instance._LEVELUP_COST._GRENADE_MINERAL[level - 1];
                                     gas_price = LocalDB.Instance._LEVELUP_COST._GRENADE_GAS;
                                     break;
                                 case UpgradeConsumeType.CannonBall:
-                                    has_hero = (LocalDB.Instance._HAS_TANK > 0) ? true : false;
+                                    has_hero = LocalDB.Instance._HAS_TANK > 0;
                                     level = LocalDB.Instance._CANNONBALL_LEVEL;
                                     mineral_price = LocalDB.Instance._LEVELUP_COST._CANNONBALL_MINERAL[level - 1];
                                     gas_price = LocalDB.Instance._LEVELUP_COST._CANNONBALL_GAS;

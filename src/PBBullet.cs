@@ -30,7 +30,7 @@ public class PBBullet : MonoBehaviour
                 {
                     // True only for the entry right after the current one, so customizations must
                     // be bought in order.
-                    bool b = (LocalDB.Instance._BULLET._NO_CUSTOM + 1 >= i) ? true : false;
+                    bool b = LocalDB.Instance._BULLET._NO_CUSTOM + 1 >= i;
                     _PBBULLETLIST.Populate(this, ldbCustom, b);
                 }
             }

@@ -32,7 +32,7 @@ public class PBCannonBall : MonoBehaviour
                     {
                         // With the tank owned, only the next entry after the current one gets
                         // true.
-                        b = (LocalDB.Instance._CANNONBALL._NO_CUSTOM + 1 >= i) ? true : false;
+                        b = LocalDB.Instance._CANNONBALL._NO_CUSTOM + 1 >= i;
                     }
                     _PBCANNONBALLLIST.Populate(this, ldbCustom, b);
                 }

@@ -31,7 +31,7 @@ public class PBDrone : MonoBehaviour
                     if (LocalDB.Instance._HAS_DRONE == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = (LocalDB.Instance._DRONE._NO_CUSTOM + 1 >= i) ? true : false;
+                        b = LocalDB.Instance._DRONE._NO_CUSTOM + 1 >= i;
                     }
                     _PBDRONELIST.Populate(this, ldbCustom, b);
                 }

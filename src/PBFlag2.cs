@@ -30,7 +30,7 @@ public class PBFlag2 : MonoBehaviour
                     if (LocalDB.Instance._HAS_FLAG2 == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = (LocalDB.Instance._FLAG2._NO_CUSTOM + 1 >= i) ? true : false;
+                        b = LocalDB.Instance._FLAG2._NO_CUSTOM + 1 >= i;
                     }
                     _PBFLAGLIST.Populate(this, ldbCustom, b);
                 }

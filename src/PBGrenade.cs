@@ -31,7 +31,7 @@ public class PBGrenade : MonoBehaviour
                     if (LocalDB.Instance._HAS_MARINE2 == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = (LocalDB.Instance._GRENADE._NO_CUSTOM + 1 >= i) ? true : false;
+                        b = LocalDB.Instance._GRENADE._NO_CUSTOM + 1 >= i;
                     }
                     _PBGRENADELIST.Populate(this, ldbCustom, b);
                 }

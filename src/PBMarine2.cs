@@ -30,7 +30,7 @@ public class PBMarine2 : MonoBehaviour
                     if (LocalDB.Instance._HAS_MARINE2 == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = (LocalDB.Instance._MARINE2._NO_CUSTOM + 1 >= i) ? true : false;
+                        b = LocalDB.Instance._MARINE2._NO_CUSTOM + 1 >= i;
                     }
                     _PBMARINE2LIST.Populate(this, ldbCustom, b);
                 }

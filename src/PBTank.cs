@@ -30,7 +30,7 @@ public class PBTank : MonoBehaviour
                     if (LocalDB.Instance._HAS_TANK == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = (LocalDB.Instance._TANK._NO_CUSTOM + 1 >= i) ? true : false;
+                        b = LocalDB.Instance._TANK._NO_CUSTOM + 1 >= i;
                     }
                     _PBTANKLIST.Populate(this, ldbCustom, b);
                 }

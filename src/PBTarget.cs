@@ -27,7 +27,7 @@ public class PBTarget : MonoBehaviour
                 {
                     // There is no ownership check; the entry right after the current one gets
                     // true.
-                    bool b = (LocalDB.Instance._TARGET._NO_CUSTOM + 1 >= i) ? true : false;
+                    bool b = LocalDB.Instance._TARGET._NO_CUSTOM + 1 >= i;
                     _PBTARGETLIST.Populate(this, ldbCustom, b);
                 }
             }

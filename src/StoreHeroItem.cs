@@ -33,11 +33,11 @@ public class StoreHeroItem : MonoBehaviour
         // _have false on a fresh row.
         switch (_storeherotype)
         {
-            case StoreHeroType.Marine2:  _have = LocalDB.Instance._HAS_MARINE2 == 1 ? true : false; break;
-            case StoreHeroType.Tank:     _have = LocalDB.Instance._HAS_TANK    == 1 ? true : false;  break;
-            case StoreHeroType.Drone:    _have = LocalDB.Instance._HAS_DRONE   == 1 ? true : false;  break;
-            case StoreHeroType.Flag1:    _have = LocalDB.Instance._HAS_FLAG1   == 1 ? true : false;  break;
-            case StoreHeroType.Flag2:    _have = LocalDB.Instance._HAS_FLAG2   == 1 ? true : false;  break;
+            case StoreHeroType.Marine2:  _have = LocalDB.Instance._HAS_MARINE2 == 1; break;
+            case StoreHeroType.Tank:     _have = LocalDB.Instance._HAS_TANK    == 1;  break;
+            case StoreHeroType.Drone:    _have = LocalDB.Instance._HAS_DRONE   == 1;  break;
+            case StoreHeroType.Flag1:    _have = LocalDB.Instance._HAS_FLAG1   == 1;  break;
+            case StoreHeroType.Flag2:    _have = LocalDB.Instance._HAS_FLAG2   == 1;  break;
         }
     }
 

@@ -40,14 +40,14 @@ public class UpgradeConsume : MonoBehaviour
                     case UpgradeConsumeType.Grenede:
                         level = LocalDB.Instance._GRENADE_LEVEL;
                         effect = string.Format(Lean.Localization.LeanLocalization.GetTranslationText(ldbUpgrade._NAME + "-Effect"), ldbUpgrade._ADDEDVALUE._AV_SP);
-                        mineralFlag = LocalDB.Instance._HAS_MARINE2 > 0 ? true : false;
+                        mineralFlag = LocalDB.Instance._HAS_MARINE2 > 0;
                         mineral = LocalDB.Instance._LEVELUP_COST._GRENADE_MINERAL[level - 1];
                         gas = LocalDB.Instance._LEVELUP_COST._GRENADE_GAS;
                         break;
                     case UpgradeConsumeType.CannonBall:
                         level = LocalDB.Instance._CANNONBALL_LEVEL;
                         effect = string.Format(Lean.Localization.LeanLocalization.GetTranslationText(ldbUpgrade._NAME + "-Effect"), ldbUpgrade._ADDEDVALUE._AV_SP);
-                        mineralFlag = LocalDB.Instance._HAS_TANK > 0 ? true : false;
+                        mineralFlag = LocalDB.Instance._HAS_TANK > 0;
                         mineral = LocalDB.Instance._LEVELUP_COST._CANNONBALL_MINERAL[level - 1];
                         gas = LocalDB.Instance._LEVELUP_COST._CANNONBALL_GAS;
                         break;

@@ -57,35 +57,35 @@ public class UpgradeHero : MonoBehaviour {
 					effect = string.Format(LeanLocalization.GetTranslationText(ldb_upgrade_hero._NAME + "-Effect"), ldb_upgrade_hero._ADDEDVALUE._AV_SP);
 					// Marine is always upgradable; every other hero only when its owned count is
 					// above zero.
-					action = LocalDB.Instance._HAS_MARINE2 > 0 ? true : false;
+					action = LocalDB.Instance._HAS_MARINE2 > 0;
 					mineral = LocalDB.Instance._LEVELUP_COST._MARINE2_MINERAL[level - 1];
 					gas = LocalDB.Instance._LEVELUP_COST._MARINE2_GAS[level - 1];
 					break;
 				case UpgradeHeroType.Tank :
 					level = LocalDB.Instance._TANK_LEVEL;
 					effect = string.Format(LeanLocalization.GetTranslationText(ldb_upgrade_hero._NAME + "-Effect"), ldb_upgrade_hero._ADDEDVALUE._AV_SP);
-					action = LocalDB.Instance._HAS_TANK > 0 ? true : false;
+					action = LocalDB.Instance._HAS_TANK > 0;
 					mineral = LocalDB.Instance._LEVELUP_COST._TANK_MINERAL[level - 1];
 					gas = LocalDB.Instance._LEVELUP_COST._TANK_GAS[level - 1];
 					break;
 				case UpgradeHeroType.Drone :
 					level = LocalDB.Instance._DRONE_LEVEL;
 					effect = string.Format(LeanLocalization.GetTranslationText(ldb_upgrade_hero._NAME + "-Effect"), ldb_upgrade_hero._ADDEDPERCENT._AP_AM, ldb_upgrade_hero._ADDEDPERCENT._AP_AG);
-					action = LocalDB.Instance._HAS_DRONE > 0 ? true : false;
+					action = LocalDB.Instance._HAS_DRONE > 0;
 					mineral = LocalDB.Instance._LEVELUP_COST._DRONE_MINERAL[level - 1];
 					gas = LocalDB.Instance._LEVELUP_COST._DRONE_GAS[level - 1];
 					break;
 				case UpgradeHeroType.Flag1 :
 					level = LocalDB.Instance._FLAG1_LEVEL;
 					effect = string.Format(LeanLocalization.GetTranslationText(ldb_upgrade_hero._NAME + "-Effect"), ldb_upgrade_hero._ADDEDPERCENT._AP_CR);
-					action = LocalDB.Instance._HAS_FLAG1 > 0 ? true : false;
+					action = LocalDB.Instance._HAS_FLAG1 > 0;
 					mineral = LocalDB.Instance._LEVELUP_COST._FLAG1_MINERAL[level - 1];
 					gas = LocalDB.Instance._LEVELUP_COST._FLAG1_GAS[level - 1];
 					break;
 				case UpgradeHeroType.Flag2 :
 					level = LocalDB.Instance._FLAG2_LEVEL;
 					effect = string.Format(LeanLocalization.GetTranslationText(ldb_upgrade_hero._NAME + "-Effect"), ldb_upgrade_hero._ADDEDPERCENT._AP_DP);
-					action = LocalDB.Instance._HAS_FLAG2 > 0 ? true : false;
+					action = LocalDB.Instance._HAS_FLAG2 > 0;
 					mineral = LocalDB.Instance._LEVELUP_COST._FLAG2_MINERAL[level - 1];
 					gas = LocalDB.Instance._LEVELUP_COST._FLAG2_GAS[level - 1];
 					break;
