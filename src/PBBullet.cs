@@ -30,8 +30,8 @@ public class PBBullet : MonoBehaviour
                 {
                     // True only for the entry right after the current one, so customizations must
                     // be bought in order.
-                    bool b = LocalDB.Instance._BULLET._NO_CUSTOM + 1 >= i;
-                    _PBBULLETLIST.Populate(this, ldbCustom, b);
+                    bool show = LocalDB.Instance._BULLET._NO_CUSTOM + 1 >= i;
+                    _PBBULLETLIST.Populate(this, ldbCustom, show);
                 }
             }
         }

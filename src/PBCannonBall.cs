@@ -25,16 +25,16 @@ public class PBCannonBall : MonoBehaviour
                 LDBCustomCannonBall ldbCustom = LocalDB.Instance._CANNONBALLCUSTOMS[i];
                 if (ldbCustom != null)
                 {
-                    bool b = false;
+                    bool show = false;
                     // Entries can be purchasable only while the tank is owned (_HAS_TANK == 1);
                     // otherwise every entry is listed with the flag false.
                     if (LocalDB.Instance._HAS_TANK == 1)
                     {
                         // With the tank owned, only the next entry after the current one gets
                         // true.
-                        b = LocalDB.Instance._CANNONBALL._NO_CUSTOM + 1 >= i;
+                        show = LocalDB.Instance._CANNONBALL._NO_CUSTOM + 1 >= i;
                     }
-                    _PBCANNONBALLLIST.Populate(this, ldbCustom, b);
+                    _PBCANNONBALLLIST.Populate(this, ldbCustom, show);
                 }
             }
         }

@@ -25,15 +25,15 @@ public class PBDrone : MonoBehaviour
                 LDBCustomDrone ldbCustom = LocalDB.Instance._DRONECUSTOMS[i];
                 if (ldbCustom != null)
                 {
-                    bool b = false;
+                    bool show = false;
                     // Without a drone (_HAS_DRONE other than 1), every entry is listed with the
                     // flag false.
                     if (LocalDB.Instance._HAS_DRONE == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = LocalDB.Instance._DRONE._NO_CUSTOM + 1 >= i;
+                        show = LocalDB.Instance._DRONE._NO_CUSTOM + 1 >= i;
                     }
-                    _PBDRONELIST.Populate(this, ldbCustom, b);
+                    _PBDRONELIST.Populate(this, ldbCustom, show);
                 }
             }
         }

@@ -25,14 +25,14 @@ public class PBFlag1 : MonoBehaviour
                 LDBCustomFlag ldbCustom = LocalDB.Instance._FLAG1CUSTOMS[i];
                 if (ldbCustom != null)
                 {
-                    bool b = false;
+                    bool show = false;
                     // The flag is false for every entry unless _HAS_FLAG1 is 1.
                     if (LocalDB.Instance._HAS_FLAG1 == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = LocalDB.Instance._FLAG1._NO_CUSTOM + 1 >= i;
+                        show = LocalDB.Instance._FLAG1._NO_CUSTOM + 1 >= i;
                     }
-                    _PBFLAGLIST.Populate(this, ldbCustom, b);
+                    _PBFLAGLIST.Populate(this, ldbCustom, show);
                 }
             }
         }

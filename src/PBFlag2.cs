@@ -25,14 +25,14 @@ public class PBFlag2 : MonoBehaviour
                 LDBCustomFlag ldbCustom = LocalDB.Instance._FLAG2CUSTOMS[i];
                 if (ldbCustom != null)
                 {
-                    bool b = false;
+                    bool show = false;
                     // The flag is false for every entry unless _HAS_FLAG2 is 1.
                     if (LocalDB.Instance._HAS_FLAG2 == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = LocalDB.Instance._FLAG2._NO_CUSTOM + 1 >= i;
+                        show = LocalDB.Instance._FLAG2._NO_CUSTOM + 1 >= i;
                     }
-                    _PBFLAGLIST.Populate(this, ldbCustom, b);
+                    _PBFLAGLIST.Populate(this, ldbCustom, show);
                 }
             }
         }

@@ -25,15 +25,15 @@ public class PBGrenade : MonoBehaviour
                 LDBCustomGrenade ldbCustom = LocalDB.Instance._GRENADECUSTOMS[i];
                 if (ldbCustom != null)
                 {
-                    bool b = false;
+                    bool show = false;
                     // The purchasable flag depends on _HAS_MARINE2, not on any grenade flag; with
                     // it unset, every entry gets false.
                     if (LocalDB.Instance._HAS_MARINE2 == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = LocalDB.Instance._GRENADE._NO_CUSTOM + 1 >= i;
+                        show = LocalDB.Instance._GRENADE._NO_CUSTOM + 1 >= i;
                     }
-                    _PBGRENADELIST.Populate(this, ldbCustom, b);
+                    _PBGRENADELIST.Populate(this, ldbCustom, show);
                 }
             }
         }

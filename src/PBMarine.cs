@@ -27,8 +27,8 @@ public class PBMarine : MonoBehaviour
                 {
                     // There is no ownership check here; the entry right after the current one
                     // always gets true.
-                    bool b = LocalDB.Instance._MARINE._NO_CUSTOM + 1 >= i;
-                    _PBMARINELIST.Populate(this, ldbCustom, b);
+                    bool show = LocalDB.Instance._MARINE._NO_CUSTOM + 1 >= i;
+                    _PBMARINELIST.Populate(this, ldbCustom, show);
                 }
             }
         }

@@ -25,14 +25,14 @@ public class PBMarine2 : MonoBehaviour
                 LDBCustomMarine2 ldbCustom = LocalDB.Instance._MARINE2CUSTOMS[i];
                 if (ldbCustom != null)
                 {
-                    bool b = false;
+                    bool show = false;
                     // The flag is false for every entry unless _HAS_MARINE2 is 1.
                     if (LocalDB.Instance._HAS_MARINE2 == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = LocalDB.Instance._MARINE2._NO_CUSTOM + 1 >= i;
+                        show = LocalDB.Instance._MARINE2._NO_CUSTOM + 1 >= i;
                     }
-                    _PBMARINE2LIST.Populate(this, ldbCustom, b);
+                    _PBMARINE2LIST.Populate(this, ldbCustom, show);
                 }
             }
         }

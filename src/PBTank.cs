@@ -25,14 +25,14 @@ public class PBTank : MonoBehaviour
                 LDBCustomTank ldbCustom = LocalDB.Instance._TANKCUSTOMS[i];
                 if (ldbCustom != null)
                 {
-                    bool b = false;
+                    bool show = false;
                     // The flag is false for every entry unless _HAS_TANK is 1.
                     if (LocalDB.Instance._HAS_TANK == 1)
                     {
                         // Only the entry right after the current one gets true.
-                        b = LocalDB.Instance._TANK._NO_CUSTOM + 1 >= i;
+                        show = LocalDB.Instance._TANK._NO_CUSTOM + 1 >= i;
                     }
-                    _PBTANKLIST.Populate(this, ldbCustom, b);
+                    _PBTANKLIST.Populate(this, ldbCustom, show);
                 }
             }
         }

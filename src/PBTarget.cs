@@ -27,8 +27,8 @@ public class PBTarget : MonoBehaviour
                 {
                     // There is no ownership check; the entry right after the current one gets
                     // true.
-                    bool b = LocalDB.Instance._TARGET._NO_CUSTOM + 1 >= i;
-                    _PBTARGETLIST.Populate(this, ldbCustom, b);
+                    bool show = LocalDB.Instance._TARGET._NO_CUSTOM + 1 >= i;
+                    _PBTARGETLIST.Populate(this, ldbCustom, show);
                 }
             }
         }

@@ -30,8 +30,8 @@ public class PBWeapon : MonoBehaviour
                 if (ldbCustom != null)
                 {
                     // Only the next weapon after the current one is marked true.
-                    bool b = LocalDB.Instance._MARINE._NO_WEAPON + 1 >= i;
-                    _PBWEAPONLIST.Populate(this, ldbCustom, b);
+                    bool show = LocalDB.Instance._MARINE._NO_WEAPON + 1 >= i;
+                    _PBWEAPONLIST.Populate(this, ldbCustom, show);
                 }
             }
         }

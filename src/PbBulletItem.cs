@@ -82,7 +82,7 @@ public class PbBulletItem : MonoBehaviour
 		_BULLET.sprite = ldbCustomBullet._BULLET.image.sprite;
 		
 		string itemName = Lean.Localization.LeanLocalization.GetTranslationText(ldbCustomBullet._NAME);
-		string strText = string.Format(Lean.Localization.LeanLocalization.GetTranslationText("Bullet-Desc-Format"), ldbCustomBullet._ADDEDPERCENT._AP_SP);
+		string desc = string.Format(Lean.Localization.LeanLocalization.GetTranslationText("Bullet-Desc-Format"), ldbCustomBullet._ADDEDPERCENT._AP_SP);
 		if(_show == false)
 		{
 			_BULLET.color = Color.black;
@@ -93,7 +93,7 @@ public class PbBulletItem : MonoBehaviour
 		else
 		{
 			_TXT_NAME.text = itemName;
-			_TXT_DESC.text = strText;
+			_TXT_DESC.text = desc;
 
 			if(_require_level <= LocalDB.Instance._BULLET_LEVEL)
 			{

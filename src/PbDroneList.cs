@@ -26,12 +26,12 @@ public class PbDroneList : MonoBehaviour
     {
         for (int i = 0; i < ListItems.Count; i++)
         {
-            PbDroneItem package = ListItems[i];
+            PbDroneItem item = ListItems[i];
             // Unity's == treats destroyed objects as null, so entries already destroyed are
             // skipped.
-            if (package != null)
+            if (item != null)
             {
-                Destroy(package.gameObject);
+                Destroy(item.gameObject);
             }
         }
         ListItems.RemoveRange(0, ListItems.Count);

@@ -26,12 +26,12 @@ public class PbGrenadeList : MonoBehaviour
     {
         for (int i = 0; i < ListItems.Count; i++)
         {
-            PbGrenadeItem package = ListItems[i];
+            PbGrenadeItem item = ListItems[i];
             // Unity's == treats destroyed objects as null, so entries already destroyed are
             // skipped.
-            if (package != null)
+            if (item != null)
             {
-                Destroy(package.gameObject);
+                Destroy(item.gameObject);
             }
         }
         ListItems.RemoveRange(0, ListItems.Count);
