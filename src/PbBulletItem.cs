@@ -123,7 +123,7 @@ public class PbBulletItem : MonoBehaviour
 				_show = false;
 				LocalDB.Instance._BULLET._NO_CUSTOM += 1;
 				BUYCUSTOM req = new BUYCUSTOM();
-				req.custom_type = 5;
+				req.custom_type = (int)CustomType.Bullet;
 				req.no_custom = LocalDB.Instance._BULLET._NO_CUSTOM;
 				req.mineral = _mineral_cost;
 				req.gas = _gas_cost;

@@ -139,7 +139,7 @@ public class PbMarine2Item : MonoBehaviour
                 LocalDB.Instance._MARINE2._NO_CUSTOM++;
                 BUYCUSTOM buycustom = new BUYCUSTOM();
                 // Kind code for the server: 2 here; the sibling rows send 1, 3, 0 and 4.
-                buycustom.custom_type = 2;
+                buycustom.custom_type = (int)CustomType.Marine2;
                 buycustom.no_custom = LocalDB.Instance._MARINE2._NO_CUSTOM;
                 buycustom.mineral = _mineral_cost;
                 buycustom.gas = _gas_cost;

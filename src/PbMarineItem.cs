@@ -135,7 +135,7 @@ public class PbMarineItem : MonoBehaviour
                 BUYCUSTOM buycustom = new BUYCUSTOM();
                 // Kind code 1 marks a marine unlock for the server, sent with the new _NO_CUSTOM
                 // count.
-                buycustom.custom_type = 1;
+                buycustom.custom_type = (int)CustomType.Marine;
                 buycustom.no_custom = LocalDB.Instance._MARINE._NO_CUSTOM;
                 buycustom.mineral = _mineral_cost;
                 buycustom.gas = _gas_cost;

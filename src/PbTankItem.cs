@@ -130,7 +130,7 @@ public class PbTankItem : MonoBehaviour
                 LocalDB.Instance._TANK._NO_CUSTOM++;
                 BUYCUSTOM buycustom = new BUYCUSTOM();
                 // Kind code 3 marks a tank unlock for the server.
-                buycustom.custom_type = 3;
+                buycustom.custom_type = (int)CustomType.Tank;
                 buycustom.no_custom = LocalDB.Instance._TANK._NO_CUSTOM;
                 buycustom.mineral = _mineral_cost;
                 buycustom.gas = _gas_cost;

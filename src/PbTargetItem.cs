@@ -140,7 +140,7 @@ public class PbTargetItem : MonoBehaviour
                 LocalDB.Instance._TARGET._NO_CUSTOM++;
                 BUYCUSTOM buytarget = new BUYCUSTOM();
                 // Kind code 0 marks a target unlock; gas goes out as 0 since none is charged.
-                buytarget.custom_type = 0;
+                buytarget.custom_type = (int)CustomType.Target;
                 buytarget.no_custom = LocalDB.Instance._TARGET._NO_CUSTOM;
                 buytarget.mineral = _mineral_cost;
                 buytarget.gas = 0;

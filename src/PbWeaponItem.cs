@@ -130,7 +130,7 @@ public class PbWeaponItem : MonoBehaviour
                 LocalDB.Instance._MARINE._NO_WEAPON++;
                 BUYCUSTOM buyweapon = new BUYCUSTOM();
                 // Kind code 4 marks a weapon unlock for the server.
-                buyweapon.custom_type = 4;
+                buyweapon.custom_type = (int)CustomType.Weapon;
                 buyweapon.no_custom = LocalDB.Instance._MARINE._NO_WEAPON;
                 buyweapon.mineral = _mineral_cost;
                 buyweapon.gas = _gas_cost;
