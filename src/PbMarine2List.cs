@@ -36,14 +36,14 @@ public class PbMarine2List : MonoBehaviour
 
     public void Populate(PBMarine2 parent, LDBCustomMarine2 ldbCustomMarine2, bool show)
     {
-        PbMarine2Item item = Instantiate(prefab, this.transform) as PbMarine2Item;
+        PbMarine2Item item = Instantiate(prefab, this.transform);
         item.Initialize(parent, ldbCustomMarine2, show);
         ListItems.Add(item);
     }
 
     public void PopulateEmpty()
     {
-        PbMarine2Item item = Instantiate(prefab, this.transform) as PbMarine2Item;
+        PbMarine2Item item = Instantiate(prefab, this.transform);
         item.Initialize();
         ListItems.Add(item);
     }

@@ -37,13 +37,13 @@ public class PbMarineList : MonoBehaviour
 
     public void Populate(PBMarine parent, LDBCustomMarine ldbCustomMarine, bool show)
     {
-        PbMarineItem item = Instantiate(prefab, this.transform) as PbMarineItem;
+        PbMarineItem item = Instantiate(prefab, this.transform);
         item.Initialize(parent, ldbCustomMarine, show);
         ListItems.Add(item);
     }
     public void PopulateEmpty()
     {
-        PbMarineItem item = Instantiate(prefab, this.transform) as PbMarineItem;
+        PbMarineItem item = Instantiate(prefab, this.transform);
         item.Initialize();
         ListItems.Add(item);
     }

@@ -39,14 +39,14 @@ public class PbTankList : MonoBehaviour
     {
         // Parented under this object, so rows appear as its children in the order Populate is
         // called.
-        PbTankItem item = Instantiate(prefab, this.transform) as PbTankItem;
+        PbTankItem item = Instantiate(prefab, this.transform);
         item.Initialize(parent, ldbCustomTank, show);
         ListItems.Add(item);
     }
 
     public void PopulateEmpty()
     {
-        PbTankItem item = Instantiate(prefab, this.transform) as PbTankItem;
+        PbTankItem item = Instantiate(prefab, this.transform);
         item.Initialize();
         ListItems.Add(item);
     }

@@ -52,7 +52,7 @@ public class PbTargetItem : MonoBehaviour
         RectTransform targetrecttransform = _CUSTOM.GetComponent<RectTransform>();
         // A fresh preview is spawned into the _CUSTOM slot and centred by zeroing its local
         // position.
-        Target target = Instantiate(ldbCustomTarget._TARGET, targetrecttransform) as Target;
+        Target target = Instantiate(ldbCustomTarget._TARGET, targetrecttransform);
         RectTransform recttransform = target.GetComponent<RectTransform>();
         recttransform.localPosition = new Vector3(0, 0, 0);
         target.Initialize(true);

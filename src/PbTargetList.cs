@@ -37,14 +37,14 @@ public class PbTargetList : MonoBehaviour
     public void Populate(PBTarget parent, LDBCustomTarget ldbCustomTarget, bool show)
     {
         // Rows are appended in call order and shown under this object in that order.
-        PbTargetItem item = Instantiate(prefab, this.transform) as PbTargetItem;
+        PbTargetItem item = Instantiate(prefab, this.transform);
         item.Initialize(parent, ldbCustomTarget, show);
         ListItems.Add(item);
     }
 
     public void PopulateEmpty()
     {
-        PbTargetItem item = Instantiate(prefab, this.transform) as PbTargetItem;
+        PbTargetItem item = Instantiate(prefab, this.transform);
         item.Initialize();
         ListItems.Add(item);
     }

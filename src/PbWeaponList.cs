@@ -37,13 +37,13 @@ public class PbWeaponList : MonoBehaviour
 
     public void Populate(PBWeapon parent, LDBCustomWeapon ldbCustomWeapon, bool show)
     {
-        PbWeaponItem item = Instantiate(prefab, this.transform) as PbWeaponItem;
+        PbWeaponItem item = Instantiate(prefab, this.transform);
         item.Initialize(parent, ldbCustomWeapon, show);
         ListItems.Add(item);
     }
     public void PopulateEmpty()
     {
-        PbWeaponItem item = Instantiate(prefab, this.transform) as PbWeaponItem;
+        PbWeaponItem item = Instantiate(prefab, this.transform);
         item.Initialize();
         ListItems.Add(item);
     }

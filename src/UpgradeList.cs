@@ -39,7 +39,7 @@ public class UpgradeList : MonoBehaviour {
     public void Populate(UpgradeType type, bool have, int index, string name, int level, string effect, int mineral_cost, int gas_cost)
     {
         // Rows appear under this transform in call order.
-        UpgradeItem uitem = Instantiate (prefab, transform) as UpgradeItem;
+        UpgradeItem uitem = Instantiate (prefab, transform);
         uitem.Initialize(type, have, index, name, level, effect, mineral_cost, gas_cost);
         ListItems.Add(uitem);
     }
