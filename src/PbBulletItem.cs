@@ -40,7 +40,7 @@ public class PbBulletItem : MonoBehaviour
 			return ;
 		}
 		
-        Color alpha = _BTN_FILTER.color;
+        Color filterColor = _BTN_FILTER.color;
 		float delayTime = Time.time - _TIME;
 		if(delayTime < 0.0f)
 		{
@@ -51,14 +51,14 @@ public class PbBulletItem : MonoBehaviour
 		if(GameManager.Instance.PayableForGasAndMineral(_mineral_cost, _gas_cost))
 		{
 			_possible = true;
-			alpha.a = 0.0f;
+			filterColor.a = 0.0f;
 		}
 		else
 		{
 			_possible = false;
-			alpha.a = 0.5f;
+			filterColor.a = 0.5f;
 		}
-		_BTN_FILTER.color = alpha;
+		_BTN_FILTER.color = filterColor;
 	}
 	public void Initialize()
 	{	

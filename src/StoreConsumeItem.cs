@@ -43,7 +43,7 @@ public class StoreConsumeItem : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Color C = _BTN_FILTER.color;
+        Color filterColor = _BTN_FILTER.color;
 
         // _TIME starts at zero, so the first frame checks at once. After that, affordability is
         // rechecked at most every _DELAY seconds.
@@ -58,15 +58,15 @@ public class StoreConsumeItem : MonoBehaviour
         if (GameManager.Instance.PayableForGas(_price))
         {
             _possible = true;
-            C.a = 0.0f;
+            filterColor.a = 0.0f;
         }
         else
         {
             _possible = false;
-            C.a = 0.5f;
+            filterColor.a = 0.5f;
         }
 
-        _BTN_FILTER.color = C;
+        _BTN_FILTER.color = filterColor;
     }
 
     /// <summary>

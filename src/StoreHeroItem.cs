@@ -49,14 +49,14 @@ public class StoreHeroItem : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Color C = _BTN_FILTER.color;
+        Color filterColor = _BTN_FILTER.color;
 
         // Owned heroes are dimmed every frame and skip the affordability check, so _possible is
         // not updated here.
         if (_have == true)
         {
-            C.a = 0.5f;
-            _BTN_FILTER.color = C;
+            filterColor.a = 0.5f;
+            _BTN_FILTER.color = filterColor;
             return;
         }
 
@@ -72,15 +72,15 @@ public class StoreHeroItem : MonoBehaviour
         if (GameManager.Instance.PayableForGas(_price))
         {
             _possible = true;
-            C.a = 0.0f;
+            filterColor.a = 0.0f;
         }
         else
         {
             _possible = false;
-            C.a = 0.5f;
+            filterColor.a = 0.5f;
         }
 
-        _BTN_FILTER.color = C;
+        _BTN_FILTER.color = filterColor;
     }
 
     /// <summary>

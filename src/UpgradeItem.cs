@@ -113,14 +113,14 @@ public class UpgradeItem : MonoBehaviour
     /// </summary>
     void Update()
     {
-        Color tmpColor = _BTN_BG.color;
+        Color bgColor = _BTN_BG.color;
 
         // Maxed rows are dimmed every frame, ahead of the throttle.
         if(_maxlevel)
         {
             _possible = false;
-            tmpColor.a = 0.5f;
-            _BTN_BG.color = tmpColor;
+            bgColor.a = 0.5f;
+            _BTN_BG.color = bgColor;
             return;
         }
 
@@ -142,14 +142,14 @@ public class UpgradeItem : MonoBehaviour
         {
             // A target upgrade is capped by the require level of the currently chosen target
             // custom, whatever the resources.
-            LDBCustomTarget tmpTargetCustom = LocalDB.Instance._TARGETCUSTOMS[LocalDB.Instance._TARGET._NO_CUSTOM];
+            LDBCustomTarget targetCustom = LocalDB.Instance._TARGETCUSTOMS[LocalDB.Instance._TARGET._NO_CUSTOM];
             // The test is strictly greater. With a require level of 5, level 5 may still buy level
             // 6, and level 6 is blocked.
-            if (_level > tmpTargetCustom._REQUIRE_LEVEL)
+            if (_level > targetCustom._REQUIRE_LEVEL)
             {
                 _possible = false;
-                tmpColor.a = 0.5f;
-                _BTN_BG.color = tmpColor;
+                bgColor.a = 0.5f;
+                _BTN_BG.color = bgColor;
                 return;
             }
         }
@@ -157,14 +157,14 @@ public class UpgradeItem : MonoBehaviour
         if(GameManager.Instance.PayableForGasAndMineral(_mineral_cost, _gas_cost))
         {
             _possible = true;
-            tmpColor.a = 0.0f;
+            bgColor.a = 0.0f;
         }
         else
         {
             _possible = false;
-            tmpColor.a = 0.5f;
+            bgColor.a = 0.5f;
         }
-        _BTN_BG.color = tmpColor;
+        _BTN_BG.color = bgColor;
     }
 
     /// <summary>
