@@ -52,11 +52,11 @@ public class CouponBoard : MonoBehaviour
         anim.Play("Drawing");
 
         // 보상을 지급한다.
-        coroutine = Ready_CollTime(type, count);
+        coroutine = Ready_CoolTime(type, count);
         StartCoroutine(coroutine);
     }
 
-    private IEnumerator Ready_CollTime(int type, int count)
+    private IEnumerator Ready_CoolTime(int type, int count)
     {
         yield return new WaitForSeconds(1.0f);
 
@@ -89,11 +89,11 @@ public class CouponBoard : MonoBehaviour
             {
                 prefab = Resources.Load("Prefabs/Chest/Gas") as GameObject;
             }
-            Treasure obj = Instantiate(prefab.GetComponent<Treasure>(), parent);
+            Treasure treasure = Instantiate(prefab.GetComponent<Treasure>(), parent);
 
-            RectTransform rect = obj.GetComponent<RectTransform>();
+            RectTransform rect = treasure.GetComponent<RectTransform>();
             rect.localPosition = parent.localPosition;
-            obj.Initialize(type);
+            treasure.Initialize(type);
         }
     }
 }

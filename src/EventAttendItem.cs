@@ -22,7 +22,7 @@ public class EventAttendItem : MonoBehaviour
     {
         
     }
-	public void Initialize(int times, LDBEventAttend ldbEventAttend, bool clamed, bool showBtn)
+	public void Initialize(int times, LDBEventAttend ldbEventAttend, bool claimed, bool showBtn)
 	{
 		_type = (int)ldbEventAttend._EVENTATTENDTYPE;
 		_count = ldbEventAttend._COUNT;
@@ -31,7 +31,7 @@ public class EventAttendItem : MonoBehaviour
 		_ITEM.sprite = ldbEventAttend._IMAGE;
 		_TXT_COUNT.text = string.Format("{0}", _count);
 
-		_CLAIMEMD.SetActive(clamed);
+		_CLAIMEMD.SetActive(claimed);
 		_BTN.SetActive(showBtn);
 
 	}

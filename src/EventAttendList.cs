@@ -29,10 +29,10 @@ public class EventAttendList : MonoBehaviour
 		}
 		ListItems.RemoveRange(0 , ListItems.Count);
 	}
-	public void Populate(int times, LDBEventAttend ldbEventAttend, bool clamed, bool showBtn)
+	public void Populate(int times, LDBEventAttend ldbEventAttend, bool claimed, bool showBtn)
 	{
         EventAttendItem item = Instantiate<EventAttendItem>(prefab, this.transform);
-		item.Initialize(times, ldbEventAttend, clamed, showBtn);
+		item.Initialize(times, ldbEventAttend, claimed, showBtn);
 		ListItems.Add(item);
 	}
 }

@@ -57,17 +57,17 @@ public class HelpSetting : MonoBehaviour {
 
     public void OpenUrl()
     {
-        string tmpUrl;
+        string url;
         // This is an exact match on the language name. Any other language gets the second page.
         if(Lean.Localization.LeanLocalization.CurrentLanguage == "Korean")
         {
-            tmpUrl = "https://cafe.naver.com/examplegamecafe";
+            url = "https://cafe.naver.com/examplegamecafe";
         }
         else
         {
-            tmpUrl = "https://www.facebook.com/ExampleGamePage";
+            url = "https://www.facebook.com/ExampleGamePage";
         }
 
-        Application.OpenURL(tmpUrl);
+        Application.OpenURL(url);
     }
 }

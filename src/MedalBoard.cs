@@ -62,11 +62,11 @@ public class MedalBoard : MonoBehaviour
         animator.Play("Drawing");
 
         // The coroutine is kept so that Ready can stop it before it pays out.
-        coroutine = Ready_CollTime(type, count);
+        coroutine = Ready_CoolTime(type, count);
         StartCoroutine(coroutine);
     }
 
-    IEnumerator Ready_CollTime(int type, int count)
+    IEnumerator Ready_CoolTime(int type, int count)
     {
         yield return new WaitForSeconds(1f);
 

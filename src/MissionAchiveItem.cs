@@ -49,17 +49,17 @@ public class MissionAchiveItem : MonoBehaviour
 		}
 		_BTN_FILTER.color = alpha;
 	}
-	public void Initialize(MissionAchive parent, LDBMission ldbMission, LDBMissionItem idbMissionItem)
+	public void Initialize(MissionAchive parent, LDBMission ldbMission, LDBMissionItem ldbMissionItem)
 	{
 		_parent = parent;
 		_ldbMission = ldbMission;
-		_MAX_EXP = idbMissionItem._MAX_EXP;
-		_REWARD_MINERAL = idbMissionItem._REWARD_MINERAL;
-		_REWARD_GAS = idbMissionItem._REWARD_GAS;
-		_REWARD_MAGAZINE = idbMissionItem._REWARD_MAGAZINE;
+		_MAX_EXP = ldbMissionItem._MAX_EXP;
+		_REWARD_MINERAL = ldbMissionItem._REWARD_MINERAL;
+		_REWARD_GAS = ldbMissionItem._REWARD_GAS;
+		_REWARD_MAGAZINE = ldbMissionItem._REWARD_MAGAZINE;
 
 		string name = Lean.Localization.LeanLocalization.GetTranslationText(ldbMission._NAME);
-		string desc = string.Format(Lean.Localization.LeanLocalization.GetTranslationText(ldbMission._NAME + "-Desc") ,idbMissionItem._MAX_EXP);
+		string desc = string.Format(Lean.Localization.LeanLocalization.GetTranslationText(ldbMission._NAME + "-Desc") ,ldbMissionItem._MAX_EXP);
 		_TXT_NAME.text = name;
 		_TXT_GOAL.text = desc;
 		_TXT_REWARD_MINERAL.text = _REWARD_MINERAL > 0 ? string.Format("{0}", _REWARD_MINERAL) : "-";

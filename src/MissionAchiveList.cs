@@ -29,10 +29,10 @@ public class MissionAchiveList : MonoBehaviour
 		}
 		ListItems.RemoveRange(0 , ListItems.Count);
 	}
-	public void Populate(MissionAchive parent, LDBMission ldbMission, LDBMissionItem idbMissionItem)
+	public void Populate(MissionAchive parent, LDBMission ldbMission, LDBMissionItem ldbMissionItem)
 	{
         MissionAchiveItem item = Instantiate<MissionAchiveItem>(prefab, this.transform);
-		item.Initialize(parent, ldbMission, idbMissionItem);
+		item.Initialize(parent, ldbMission, ldbMissionItem);
 		ListItems.Add(item);
 	}
 }

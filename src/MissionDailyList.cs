@@ -29,10 +29,10 @@ public class MissionDailyList : MonoBehaviour
 		}
 		ListItems.RemoveRange(0 , ListItems.Count);
 	}
-	public void Populate(MissionDaily parent, LDBMission ldbMission, LDBMissionItem idbMissionItem)
+	public void Populate(MissionDaily parent, LDBMission ldbMission, LDBMissionItem ldbMissionItem)
 	{
         MissionDailyItem item = Instantiate<MissionDailyItem>(prefab, this.transform);
-		item.Initialize(parent, ldbMission, idbMissionItem);
+		item.Initialize(parent, ldbMission, ldbMissionItem);
 		ListItems.Add(item);
 	}
 }

@@ -35,8 +35,8 @@ public class PlayerDrone : MonoBehaviour
         // false.
         _DRONE.Initialize(LocalDB.Instance._HAS_DRONE == 0 ? true : false, false);
 
-        RectTransform rectTransformUnt = _DRONE.GetComponent<RectTransform>();
-        rectTransformUnt.localPosition = new Vector2(-300, 50);
+        RectTransform rectTransformUnit = _DRONE.GetComponent<RectTransform>();
+        rectTransformUnit.localPosition = new Vector2(-300, 50);
 
         // An index of -1 marks an empty slot, which shows no image, not the accessory it held before.
         _NECKLACE.sprite = _EARRNG1.sprite = _EARRNG2.sprite = _RING1.sprite = _RING2.sprite = null;

@@ -46,9 +46,9 @@ public class PlayerFlag1 : MonoBehaviour
         _FLAG1 = Instantiate(_object.GetComponent<Flag>(), _parent);
         _FLAG1.Initialize(false, false, 1);
 
-        RectTransform _rectTrasnfrom = _FLAG1.GetComponent<RectTransform>();
-        _rectTrasnfrom.localPosition = new Vector2(-325, -20.0f);
-        _rectTrasnfrom.localScale = new Vector2(0.8f, 0.8f);
+        RectTransform _rectTransform = _FLAG1.GetComponent<RectTransform>();
+        _rectTransform.localPosition = new Vector2(-325, -20.0f);
+        _rectTransform.localScale = new Vector2(0.8f, 0.8f);
 
         // An empty slot shows no image, not the accessory it held before.
         _NECKLACE.sprite = _EARRNG1.sprite = _EARRNG2.sprite = _RING1.sprite = _RING2.sprite = null;

@@ -41,9 +41,9 @@ public class PlayerFlag2 : MonoBehaviour
         // The last argument selects flag 2; the matching PlayerFlag1 call passes 1.
         _FLAG2.Initialize(false, false, 2);
 
-        RectTransform _rectTrasnfrom = _FLAG2.GetComponent<RectTransform>();
-        _rectTrasnfrom.localPosition = new Vector2(-325, -20.0f);
-        _rectTrasnfrom.localScale = new Vector2(0.8f, 0.8f);
+        RectTransform _rectTransform = _FLAG2.GetComponent<RectTransform>();
+        _rectTransform.localPosition = new Vector2(-325, -20.0f);
+        _rectTransform.localScale = new Vector2(0.8f, 0.8f);
 
         // An empty slot shows no image, not the accessory it held before.
         _NECKLACE.sprite = _EARRNG1.sprite = _EARRNG2.sprite = _RING1.sprite = _RING2.sprite = null;

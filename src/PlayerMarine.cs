@@ -38,10 +38,10 @@ public class PlayerMarine : MonoBehaviour
         _MARINE                 = Instantiate(_object.GetComponent<Marine>(), _parent);
 
         // Position.
-        RectTransform _rectTrasnfrom = _MARINE.GetComponent<RectTransform>();
+        RectTransform _rectTransform = _MARINE.GetComponent<RectTransform>();
         // Placed higher than the flag models (165 against -20) and at a larger scale.
-        _rectTrasnfrom.localPosition = new Vector2(-325, 165);
-        _rectTrasnfrom.localScale    = new Vector2(0.9f, 0.9f);
+        _rectTransform.localPosition = new Vector2(-325, 165);
+        _rectTransform.localScale    = new Vector2(0.9f, 0.9f);
 
         // The model is initialised only after its position and scale are set, whereas the flag
         // panels initialise before positioning.

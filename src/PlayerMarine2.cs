@@ -41,9 +41,9 @@ public class PlayerMarine2 : MonoBehaviour
         _MARINE2                 = Instantiate(_object.GetComponent<Marine2>(), _parent);     
 
         // Position.
-        RectTransform _rectTrasnfrom    = _MARINE2.GetComponent<RectTransform>();
-        _rectTrasnfrom.localPosition    = new Vector2( -325, 165);
-        _rectTrasnfrom.localScale       = new Vector2( 0.9f, 0.9f);
+        RectTransform _rectTransform    = _MARINE2.GetComponent<RectTransform>();
+        _rectTransform.localPosition    = new Vector2( -325, 165);
+        _rectTransform.localScale       = new Vector2( 0.9f, 0.9f);
 
         // Called after the model has been positioned, as in PlayerMarine.
         _MARINE2.Initialize( false, false );
