@@ -164,7 +164,7 @@ public class MedalLottery : MonoBehaviour
         {
             string grade;
             int no;
-            int max = 0;
+            int reward = 0;
             LDBMedal ldbMedal = null;
 
             grade = tr.grade1;
@@ -175,77 +175,77 @@ public class MedalLottery : MonoBehaviour
             {
                 ldbMedal = LocalDB.Instance._MEDAL_BRONZE[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_BRONZE_MAXCOUNT))
-                    max = 1000;
+                    reward = 1000;
             }
             else if (grade.Equals("silver"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_SILVER[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_SILVER_MAXCOUNT))
-                    max = 5000;
+                    reward = 5000;
             }
             else if (grade.Equals("gold"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_GOLD[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_GOLD_MAXCOUNT))
-                    max = 10000;
+                    reward = 10000;
             }
 
             // The boards are found by tag, not through the _MEDALBOARD fields, so the scene must
             // tag them MedalBoard1 to MedalBoard3.
             MedalBoard medalBoard = GameObject.FindGameObjectWithTag("MedalBoard1").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 0, max); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 0, reward); // 0 mineral, 1 gas
 
             grade = tr.grade2;
             no = tr.no2;
-            // max is reset for each board; otherwise a medal that was already at maximum would
+            // reward is reset for each board; otherwise a medal that was already at maximum would
             // inherit the previous board's reward.
-            max = 0;
+            reward = 0;
             if (grade.Equals("bronze"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_BRONZE[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_BRONZE_MAXCOUNT))
-                    max = 1000;
+                    reward = 1000;
             }
             else if (grade.Equals("silver"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_SILVER[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_SILVER_MAXCOUNT))
-                    max = 5000;
+                    reward = 5000;
             }
             else if (grade.Equals("gold"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_GOLD[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_GOLD_MAXCOUNT))
-                    max = 10000;
+                    reward = 10000;
             }
 
             medalBoard = GameObject.FindGameObjectWithTag("MedalBoard2").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 0, max); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 0, reward); // 0 mineral, 1 gas
 
             grade = tr.grade3;
             no = tr.no3;
-            max = 0;
+            reward = 0;
             if (grade.Equals("bronze"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_BRONZE[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_BRONZE_MAXCOUNT))
-                    max = 1000;
+                    reward = 1000;
             }
             else if (grade.Equals("silver"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_SILVER[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_SILVER_MAXCOUNT))
-                    max = 5000;
+                    reward = 5000;
             }
             else if (grade.Equals("gold"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_GOLD[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_GOLD_MAXCOUNT))
-                    max = 10000;
+                    reward = 10000;
             }
 
             medalBoard = GameObject.FindGameObjectWithTag("MedalBoard3").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 0, max); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 0, reward); // 0 mineral, 1 gas
 
             LocalDB.Instance._RUNTIME.IncreaseNormalDrawing(1);
         }
@@ -260,7 +260,7 @@ public class MedalLottery : MonoBehaviour
         {
             string grade;
             int no;
-            int max = 0;
+            int reward = 0;
             LDBMedal ldbMedal = null;
 
             grade = tr.grade1;
@@ -271,75 +271,75 @@ public class MedalLottery : MonoBehaviour
             {
                 ldbMedal = LocalDB.Instance._MEDAL_BRONZE[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_BRONZE_MAXCOUNT))
-                    max = 10;
+                    reward = 10;
             }
             else if (grade.Equals("silver"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_SILVER[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_SILVER_MAXCOUNT))
-                    max = 50;
+                    reward = 50;
             }
             else if (grade.Equals("gold"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_GOLD[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_GOLD_MAXCOUNT))
-                    max = 100;
+                    reward = 100;
             }
 
             // Boards are looked up by tag, so the scene must tag them MedalBoard1 to MedalBoard3.
             MedalBoard medalBoard = GameObject.FindGameObjectWithTag("MedalBoard1").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 1, max); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 1, reward); // 0 mineral, 1 gas
 
             grade = tr.grade2;
             no = tr.no2;
             // Reset so that a medal already at maximum does not reuse the previous board's reward.
-            max = 0;
+            reward = 0;
             if (grade.Equals("bronze"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_BRONZE[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_BRONZE_MAXCOUNT))
-                    max = 10;
+                    reward = 10;
             }
             else if (grade.Equals("silver"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_SILVER[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_SILVER_MAXCOUNT))
-                    max = 50;
+                    reward = 50;
             }
             else if (grade.Equals("gold"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_GOLD[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_GOLD_MAXCOUNT))
-                    max = 100;
+                    reward = 100;
             }
 
             medalBoard = GameObject.FindGameObjectWithTag("MedalBoard2").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 1, max); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 1, reward); // 0 mineral, 1 gas
 
             grade = tr.grade3;
             no = tr.no3;
-            max = 0;
+            reward = 0;
             if (grade.Equals("bronze"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_BRONZE[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_BRONZE_MAXCOUNT))
-                    max = 10;
+                    reward = 10;
             }
             else if (grade.Equals("silver"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_SILVER[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_SILVER_MAXCOUNT))
-                    max = 50;
+                    reward = 50;
             }
             else if (grade.Equals("gold"))
             {
                 ldbMedal = LocalDB.Instance._MEDAL_GOLD[no - 1];
                 if (ldbMedal.incHaveCount(1, LocalDB.Instance._MEDAL_GOLD_MAXCOUNT))
-                    max = 100;
+                    reward = 100;
             }
 
             medalBoard = GameObject.FindGameObjectWithTag("MedalBoard3").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 1, max); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 1, reward); // 0 mineral, 1 gas
 
             LocalDB.Instance._RUNTIME.IncreaseAdvancedDrawing(1);
         }

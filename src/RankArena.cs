@@ -46,9 +46,9 @@ public class RankArena : MonoBehaviour {
                                  tr.myRank.level, tr.myRank.arena_win, tr.myRank.arena_lose, tr.myRank.score, true );
 
         int count = 0;
-        int prevOrder = -1;
-        int tempOrder = 0;
-        int tempCount = 0;
+        int prevScore = -1;
+        int rankNumber = 0;
+        int tieCount = 0;
 
         // This adds entries in order 1, 2, 3 and so on, whatever order the list arrives in. If no
         // entry has the next order, the inner loop finds nothing and this outer loop never exits,
@@ -68,14 +68,14 @@ public class RankArena : MonoBehaviour {
                     // Equal scores share a rank: the first one shows the number and later ties
                     // show "-". The next distinct score skips past the tied entries. For example,
                     // scores 100, 90, 90, 80 show #1, #2, -, #4.
-                    if( prevOrder != tr.mRanks[i].score ) {
-                        tempOrder += tempCount;
-                        tempCount = 0;
-                        tempOrder++;
+                    if( prevScore != tr.mRanks[i].score ) {
+                        rankNumber += tieCount;
+                        tieCount = 0;
+                        rankNumber++;
 
-                        rank = string.Format( "#{0}", tempOrder );
+                        rank = string.Format( "#{0}", rankNumber );
                     } else {
-                        tempCount++;
+                        tieCount++;
                         rank = string.Format( "-" );
                     }
 
@@ -83,7 +83,7 @@ public class RankArena : MonoBehaviour {
                                              uname,
                                              tr.mRanks[i].level, tr.mRanks[i].arena_win, tr.mRanks[i].arena_lose, tr.mRanks[i].score, false );
 
-                    prevOrder = tr.mRanks[i].score;
+                    prevScore = tr.mRanks[i].score;
 
                     count++;
                     break;

@@ -42,10 +42,10 @@ public class RankPlayer : MonoBehaviour {
                       string.Format( "({0}) {1}", LeanLocalization.GetTranslationText( "OwnSelf" ), tr.myRank.uname ),
                       tr.myRank.level, tr.myRank.score, tr.myRank.power, true );
 
-        int prevOrder = -1;
+        int prevPower = -1;
 
-        int tempOrder = 0;
-        int tempCount = 0;
+        int rankNumber = 0;
+        int tieCount = 0;
 
         // Entries are listed in arrival order, so the list must already be sorted by power for the
         // tie ranking to make sense.
@@ -60,14 +60,14 @@ public class RankPlayer : MonoBehaviour {
 
             // Equal power values share a rank, and the following ranks skip past them. For
             // example, power 500, 500, 300 shows #1, -, #3.
-            if( prevOrder != tr.mRanks[i].power ) {
-                tempOrder += tempCount;
-                tempCount = 0;
-                tempOrder++;
+            if( prevPower != tr.mRanks[i].power ) {
+                rankNumber += tieCount;
+                tieCount = 0;
+                rankNumber++;
 
-                rank = string.Format( "#{0}", tempOrder );
+                rank = string.Format( "#{0}", rankNumber );
             } else {
-                tempCount++;
+                tieCount++;
                 rank = string.Format( "-" );
             }
 
@@ -75,7 +75,7 @@ public class RankPlayer : MonoBehaviour {
                                      uname,
                                      tr.mRanks[i].level, tr.mRanks[i].score, tr.mRanks[i].power, false );
 
-            prevOrder = tr.mRanks[i].power;
+            prevPower = tr.mRanks[i].power;
         }
     }
 }
