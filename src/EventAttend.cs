@@ -43,7 +43,7 @@ public class EventAttend : MonoBehaviour
                 {
                     if (LocalDB.Instance._EVENT_ATTEND_TIMES == i + 1)
                     {
-                        comp = LocalDB.Instance._EVENT_ATTEND_RECEIVE == 1 ? true : false;
+                        comp = LocalDB.Instance._EVENT_ATTEND_RECEIVE == 1;
                         last = !comp;
                     }
                     else

@@ -46,8 +46,8 @@ public class EventAttendItem : MonoBehaviour
 		LocalDB.Instance._EVENT_ATTEND_RECEIVE = 1;
 
 		REWARDATTEND req = new REWARDATTEND();
-		req.type = (int)_type;
-		req.count = (int)_count;
+		req.type = _type;
+		req.count = _count;
 		HttpProcess.Get().Request(req, "https://api.game.example:843/api", true);
         _BTN.SetActive(false);
 		_CLAIMEMD.SetActive(true);

@@ -72,8 +72,8 @@ public class MissionDailyItem : MonoBehaviour
 	{
 		_EXP = _ldbMission.GetDailyExp();
 		_TXT_EXP.text = string.Format("<color=\"#FFD700\">{0}</color>/{1}", _EXP, _MAX_EXP);
-		EXPBAR.maxValue = (float)_MAX_EXP;
-		EXPBAR.value = (float)_EXP;
+		EXPBAR.maxValue = _MAX_EXP;
+		EXPBAR.value = _EXP;
 	}
 	public void Claim()
 	{

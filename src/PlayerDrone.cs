@@ -33,7 +33,7 @@ public class PlayerDrone : MonoBehaviour
         _DRONE = Instantiate(gob.GetComponent<Drone>(), rectTransform);
         // This point is reached only when _HAS_DRONE is not 0, so the first argument is always
         // false.
-        _DRONE.Initialize(LocalDB.Instance._HAS_DRONE == 0 ? true : false, false);
+        _DRONE.Initialize(LocalDB.Instance._HAS_DRONE == 0, false);
 
         RectTransform rectTransformUnit = _DRONE.GetComponent<RectTransform>();
         rectTransformUnit.localPosition = new Vector2(-300, 50);
