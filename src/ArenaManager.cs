@@ -495,7 +495,7 @@ public class ArenaManager : MonoBehaviour
 
     public void AutoBattleStart()
     {
-        LDBSkill skill_cache = LocalDB.Instance._SKILLS[5];
+        LDBSkill skill_cache = LocalDB.Instance._SKILLS[(int)SkillType.AutoFire];
         if(skill_cache._LEVEL < 5)
         {
             GlobalVariables.ShowToastMessage(string.Format(LeanLocalization.GetTranslationText("DenyAutoArena"), LeanLocalization.GetTranslationText(skill_cache._NAME)), 1f);

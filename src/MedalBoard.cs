@@ -95,7 +95,7 @@ public class MedalBoard : MonoBehaviour
             // mineral prefab.
             gob = Resources.Load("Prefabs/Chest/Mineral") as GameObject;
 
-            if (type == 1)
+            if (type == (int)Item.Gas)
             {
                 gob = Resources.Load("Prefabs/Chest/Gas") as GameObject;
             }
@@ -110,10 +110,10 @@ public class MedalBoard : MonoBehaviour
         // Types other than 0 and 1 spawn effects but credit no currency.
         switch (type)
         {
-            case 0:
+            case (int)Item.Mineral:
                 GameManager.Instance.IncreaseMineral(count);
                 break;
-            case 1:
+            case (int)Item.Gas:
                 GameManager.Instance.IncreaseGas(count);
                 break;
         }

@@ -193,7 +193,7 @@ public class MedalLottery : MonoBehaviour
             // The boards are found by tag, not through the _MEDALBOARD fields, so the scene must
             // tag them MedalBoard1 to MedalBoard3.
             MedalBoard medalBoard = GameObject.FindGameObjectWithTag("MedalBoard1").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 0, reward); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, (int)Item.Mineral, reward); // 0 mineral, 1 gas
 
             grade = tr.grade2;
             no = tr.no2;
@@ -220,7 +220,7 @@ public class MedalLottery : MonoBehaviour
             }
 
             medalBoard = GameObject.FindGameObjectWithTag("MedalBoard2").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 0, reward); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, (int)Item.Mineral, reward); // 0 mineral, 1 gas
 
             grade = tr.grade3;
             no = tr.no3;
@@ -245,7 +245,7 @@ public class MedalLottery : MonoBehaviour
             }
 
             medalBoard = GameObject.FindGameObjectWithTag("MedalBoard3").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 0, reward); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, (int)Item.Mineral, reward); // 0 mineral, 1 gas
 
             LocalDB.Instance._RUNTIME.IncreaseNormalDrawing(1);
         }
@@ -288,7 +288,7 @@ public class MedalLottery : MonoBehaviour
 
             // Boards are looked up by tag, so the scene must tag them MedalBoard1 to MedalBoard3.
             MedalBoard medalBoard = GameObject.FindGameObjectWithTag("MedalBoard1").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 1, reward); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, (int)Item.Gas, reward); // 0 mineral, 1 gas
 
             grade = tr.grade2;
             no = tr.no2;
@@ -314,7 +314,7 @@ public class MedalLottery : MonoBehaviour
             }
 
             medalBoard = GameObject.FindGameObjectWithTag("MedalBoard2").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 1, reward); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, (int)Item.Gas, reward); // 0 mineral, 1 gas
 
             grade = tr.grade3;
             no = tr.no3;
@@ -339,7 +339,7 @@ public class MedalLottery : MonoBehaviour
             }
 
             medalBoard = GameObject.FindGameObjectWithTag("MedalBoard3").GetComponent<MedalBoard>();
-            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, 1, reward); // 0 mineral, 1 gas
+            medalBoard.ChangeBoard(ldbMedal._NAME, ldbMedal._IMAGE, (int)Item.Gas, reward); // 0 mineral, 1 gas
 
             LocalDB.Instance._RUNTIME.IncreaseAdvancedDrawing(1);
         }
