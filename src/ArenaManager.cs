@@ -385,9 +385,9 @@ public class ArenaManager : MonoBehaviour
         BattleCountdown();
     }
 
-    void REQARENAtoLocalDB(REQARENA uinfo)
+    void REQARENAtoLocalDB(REQARENA tr)
     {
-        LocalDB.Instance.REQARENAtoLocalDB(uinfo);
+        LocalDB.Instance.REQARENAtoLocalDB(tr);
     }
 
     void OnRESARENA(RESARENA tr)

@@ -89,18 +89,18 @@ public class MedalBoard : MonoBehaviour
             if (i > 10)
                 break;
 
-            GameObject gob = default;
+            GameObject prefab = default;
 
             // Mineral is loaded first and replaced for gas, so any type other than 1 shows the
             // mineral prefab.
-            gob = Resources.Load("Prefabs/Chest/Mineral") as GameObject;
+            prefab = Resources.Load("Prefabs/Chest/Mineral") as GameObject;
 
             if (type == (int)Item.Gas)
             {
-                gob = Resources.Load("Prefabs/Chest/Gas") as GameObject;
+                prefab = Resources.Load("Prefabs/Chest/Gas") as GameObject;
             }
 
-            Treasure treasure = Instantiate(gob.GetComponent<Treasure>(), rectTransform);
+            Treasure treasure = Instantiate(prefab.GetComponent<Treasure>(), rectTransform);
             RectTransform rectTransformRew = treasure.GetComponent<RectTransform>();
             rectTransformRew.localPosition = rectTransform.localPosition;
 

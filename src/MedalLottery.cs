@@ -118,11 +118,11 @@ public class MedalLottery : MonoBehaviour
         if (GameManager.Instance.PayForMineral(_MEDAL_NORMAL_DRAWING_COST))
         {
             LocalDB.Instance._ANALYSIS._NORMAL_DRAWING++;
-            NORMALDRAWING p = new NORMALDRAWING();
-            p.mineral = _MEDAL_NORMAL_DRAWING_COST;
-            p.gas = 0;
+            NORMALDRAWING req = new NORMALDRAWING();
+            req.mineral = _MEDAL_NORMAL_DRAWING_COST;
+            req.gas = 0;
 
-            HttpProcess.Get().Request(p, "https://game-server.example:843/api", true); // http 패킷 발송
+            HttpProcess.Get().Request(req, "https://game-server.example:843/api", true); // http 패킷 발송
         }
     }
 
@@ -145,11 +145,11 @@ public class MedalLottery : MonoBehaviour
         if (GameManager.Instance.PayForGas(_MEDAL_ADVANCED_DRAWING_COST))
         {
             LocalDB.Instance._ANALYSIS._ADVANCED_DRAWING++;
-            ADVANCEDDRAWING p = new ADVANCEDDRAWING();
-            p.mineral = 0;
-            p.gas = _MEDAL_ADVANCED_DRAWING_COST;
+            ADVANCEDDRAWING req = new ADVANCEDDRAWING();
+            req.mineral = 0;
+            req.gas = _MEDAL_ADVANCED_DRAWING_COST;
 
-            HttpProcess.Get().Request(p, "https://game-server.example:843/api", true); // http 패킷 발송
+            HttpProcess.Get().Request(req, "https://game-server.example:843/api", true); // http 패킷 발송
         }
     }
 

@@ -27,10 +27,10 @@ public class PlayerDrone : MonoBehaviour
 
         RectTransform rectTransform = GetComponent<RectTransform>();
 
-        GameObject gob = null;
+        GameObject prefab = null;
 
-        gob = Resources.Load("Prefabs/Drone/Drone") as GameObject;
-        _DRONE = Instantiate(gob.GetComponent<Drone>(), rectTransform);
+        prefab = Resources.Load("Prefabs/Drone/Drone") as GameObject;
+        _DRONE = Instantiate(prefab.GetComponent<Drone>(), rectTransform);
         // This point is reached only when _HAS_DRONE is not 0, so the first argument is always
         // false.
         _DRONE.Initialize(LocalDB.Instance._HAS_DRONE == 0, false);
@@ -74,46 +74,46 @@ public class PlayerDrone : MonoBehaviour
         _LV.text = string.Format("{0}", LocalDB.Instance._DRONE_LEVEL);
         _UNAME.text = string.Format("{0}", LeanLocalization.GetTranslationText("Msg-Drone"));
 
-        string name = string.Empty, u_value = string.Empty;
+        string name = string.Empty, value = string.Empty;
 
         name = LeanLocalization.GetTranslationText("Stat-As");
         // Total bonus is base plus _C_ value; for example 5 + 3 shows "+ 8%" in green, and a total
         // of zero or less shows "-".
-        u_value = string.Format("{0}",
+        value = string.Format("{0}",
                   LocalDB.Instance._DRONE._STATVALUE._AS +
                   LocalDB.Instance._DRONE._STATVALUE._C_AS > 0 ?
                   "<color=#7CFC00>+ " +
                   (LocalDB.Instance._DRONE._STATVALUE._AS +
                   LocalDB.Instance._DRONE._STATVALUE._C_AS) + "%</color>" : "-");
         // Entries only accumulate, so call Release before Initialize again.
-        _STATLIST.Populate(name, u_value);
+        _STATLIST.Populate(name, value);
 
         name = LeanLocalization.GetTranslationText("Stat-Av");
-        u_value = string.Format("{0}",
+        value = string.Format("{0}",
                   LocalDB.Instance._DRONE._STATVALUE._AV +
                   LocalDB.Instance._DRONE._STATVALUE._C_AV > 0 ?
                   "<color=#7CFC00>+ " +
                   (LocalDB.Instance._DRONE._STATVALUE._AV +
                   LocalDB.Instance._DRONE._STATVALUE._C_AV) + "%</color>" : "-");
-        _STATLIST.Populate(name, u_value);
+        _STATLIST.Populate(name, value);
 
         name = LeanLocalization.GetTranslationText("Stat-Am");
-        u_value = string.Format("{0}",
+        value = string.Format("{0}",
                   LocalDB.Instance._DRONE._STATVALUE._AM +
                   LocalDB.Instance._DRONE._STATVALUE._C_AM > 0 ?
                   "<color=#7CFC00>+ " +
                   (LocalDB.Instance._DRONE._STATVALUE._AM +
                   LocalDB.Instance._DRONE._STATVALUE._C_AM) + "%</color>" : "-");
-        _STATLIST.Populate(name, u_value);
+        _STATLIST.Populate(name, value);
 
         name = LeanLocalization.GetTranslationText("Stat-Ag");
-        u_value = string.Format("{0}",
+        value = string.Format("{0}",
                   LocalDB.Instance._DRONE._STATVALUE._AG +
                   LocalDB.Instance._DRONE._STATVALUE._C_AG > 0 ?
                   "<color=#7CFC00>+ " +
                   (LocalDB.Instance._DRONE._STATVALUE._AG +
                   LocalDB.Instance._DRONE._STATVALUE._C_AG) + "%</color>" : "-");
-        _STATLIST.Populate(name, u_value);
+        _STATLIST.Populate(name, value);
     }
 
     /// <summary>
