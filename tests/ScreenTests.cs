@@ -98,18 +98,20 @@ public class ScreenTests
             play.Until(() => Lit("BtnStatus_Mail") && Lit("BtnMailStatus_Mail") && Lit("BtnStatus_Mission") && Lit("BtnMissionStatus_Daily"));
             Assert.False(Lit("BtnStatus_Event") || Lit("BtnEventStatus_Attend"));
 
-            // A claimed reward is itself an earning and completes further missions: claim until none is ready.
+            // A claimed reward is itself an earning and completes further missions: claim until none is ready,
+            // with every reward in and both dots out for 16 frames (a dot or row is read again every half second).
             MissionDaily daily = Object.FindObjectOfType<MissionDaily>();
             MissionAchive achive = Object.FindObjectOfType<MissionAchive>();
             daily.Initialize();
             achive.Initialize();
+            int quiet = 0;
             play.Until(() =>
             {
                 daily._MISSIONLIST.ListItems.FirstOrDefault(r => r._BTN_FILTER.color.a == 0f)?.Claim();
                 achive._MISSIONLIST.ListItems.FirstOrDefault(r => r._BTN_FILTER.color.a == 0f)?.Claim();
-                return !Lit("BtnStatus_Mission") && !Lit("BtnMissionStatus_Daily");
+                quiet = Engine.RequestsInFlight == 0 && !Lit("BtnStatus_Mission") && !Lit("BtnMissionStatus_Daily") ? quiet + 1 : 0;
+                return quiet == 16;
             });
-            play.Settle();
 
             // The balances are spent elsewhere; reading the mail syncs them, and nothing is affordable or unread.
             GameServer.Player player = play.Me;
