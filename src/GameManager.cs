@@ -353,7 +353,7 @@ public class GameManager : MonoBehaviour
 	}
 
 	// 에너지 게이지 가득
-	public void FulledEnergyGuage()
+	public void FilledEnergyGauge()
 	{
 		LocalDB.Instance._RUNTIME.IncreaseSkillEnergy();
 	}

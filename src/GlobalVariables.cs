@@ -26,7 +26,7 @@ public static class GlobalVariables
 	/// power and uses the crit extra-damage pair in place of the normal one. Each sum is truncated
 	/// toward zero by the int cast, so 12.9 becomes 12.
 	/// </summary>
-	public static void ComputeDamageForTarget(StatValue statvalue, out int damage, out int adddmage, out bool iscr)
+	public static void ComputeDamageForTarget(StatValue statvalue, out int damage, out int adddamage, out bool iscr)
 	{
 		float roll = UnityEngine.Random.Range(0f, 100f);
 		if (roll <= statvalue._CR + statvalue._C_CR)
@@ -41,23 +41,23 @@ public static class GlobalVariables
 		if (iscr)
 		{
 			damage = basePower + (int)(statvalue._CD + statvalue._C_CD);
-			adddmage = (int)(statvalue._CDI + statvalue._C_CDI);
+			adddamage = (int)(statvalue._CDI + statvalue._C_CDI);
 		}
 		else
 		{
 			damage = basePower;
-			adddmage = (int)(statvalue._DI + statvalue._C_DI);
+			adddamage = (int)(statvalue._DI + statvalue._C_DI);
 		}
 		// This damage is reported to GameManager. The arena variant below skips this call, so the
 		// two methods must not be swapped.
-		GameManager.Instance.IncreaseDamage(damage, adddmage);
+		GameManager.Instance.IncreaseDamage(damage, adddamage);
 	}
 
 	/// <summary>
 	/// This follows the same roll and formula as ComputeDamageForTarget but does not report to
 	/// GameManager. Any change to the formula has to be made in both methods.
 	/// </summary>
-	public static void ComputeDamageForArena(StatValue statvalue, out int damage, out int adddmage, out bool iscr)
+	public static void ComputeDamageForArena(StatValue statvalue, out int damage, out int adddamage, out bool iscr)
 	{
 		float roll = UnityEngine.Random.Range(0f, 100f);
 		if (roll <= statvalue._CR + statvalue._C_CR)
@@ -72,12 +72,12 @@ public static class GlobalVariables
 		if (iscr)
 		{
 			damage = basePower + (int)(statvalue._CD + statvalue._C_CD);
-			adddmage = (int)(statvalue._CDI + statvalue._C_CDI);
+			adddamage = (int)(statvalue._CDI + statvalue._C_CDI);
 		}
 		else
 		{
 			damage = basePower;
-			adddmage = (int)(statvalue._DI + statvalue._C_DI);
+			adddamage = (int)(statvalue._DI + statvalue._C_DI);
 		}
 	}
 

@@ -89,7 +89,7 @@ public class Skill : MonoBehaviour {
                 req.gas = 0;
                 HttpProcess.Get().Request( req, "https://gameserver.example:843/api", true );
 
-                StartCoroutine( "Skill_CollTime" );
+                StartCoroutine( "Skill_CoolTime" );
             }
         }
     }
@@ -110,7 +110,7 @@ public class Skill : MonoBehaviour {
                 req.gas = usagecost;
                 HttpProcess.Get().Request( req, "https://gameserver.example:843/api", true );
 
-                StartCoroutine( "Skill_CollTime" );
+                StartCoroutine( "Skill_CoolTime" );
             }
         }
     }
@@ -131,12 +131,12 @@ public class Skill : MonoBehaviour {
                 req.gas = 0;
                 HttpProcess.Get().Request( req, "https://gameserver.example:843/api", true );
 
-                StartCoroutine( "Skill_CollTime" );
+                StartCoroutine( "Skill_CoolTime" );
             }
         }
     }
 
-    IEnumerator Skill_CollTime() {
+    IEnumerator Skill_CoolTime() {
 
         // Type 0 raises the energy rate to 7 for the whole cooldown and sets it back to 1 at the
         // end.

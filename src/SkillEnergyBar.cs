@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Shows the current skill energy and fills a bar; each full cycle adds energy through
-/// FulledEnergyGuage.
+/// FilledEnergyGauge.
 /// </summary>
 public class SkillEnergyBar : MonoBehaviour {
 
@@ -31,11 +31,11 @@ public class SkillEnergyBar : MonoBehaviour {
         // mid-cycle, that cycle still finishes.
         if(energy < LocalDB.Instance._SKILL_ENERGY_MAX) {
             _DOING = true;
-            StartCoroutine("Energy_CollTime");
+            StartCoroutine("Energy_CoolTime");
         }
     }
 
-    IEnumerator Energy_CollTime() {
+    IEnumerator Energy_CoolTime() {
 
         while(_FILTER.fillAmount < 1f) {
             // One cycle lasts _SKILL_ENERGY_DURATION / rate seconds. For example, a duration of 7
@@ -51,7 +51,7 @@ public class SkillEnergyBar : MonoBehaviour {
             yield return null;
         }
 
-        GameManager.Instance.FulledEnergyGuage();
+        GameManager.Instance.FilledEnergyGauge();
 
         _FILTER.fillAmount = 0f;
         _DOING = false;

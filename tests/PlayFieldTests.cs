@@ -211,7 +211,7 @@ public class PlayFieldTests
             Assert.False(skill._DOING);
             for (int i = 0; i < cost; i++)
             {
-                gm.FulledEnergyGuage();
+                gm.FilledEnergyGauge();
             }
 
             skill.DoSkill();
